@@ -1,0 +1,8 @@
+namespace Belrador.Common.Enums {
+    public enum VolumeUnitOfMeasure {
+        None = 0,
+        Milliliters,
+        Liters,
+        CubicCentimeter
+    }
+}

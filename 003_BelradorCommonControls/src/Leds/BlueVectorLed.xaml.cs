@@ -1,0 +1,28 @@
+using System.Windows;
+using System.Windows.Controls;
+
+// ReSharper disable once CheckNamespace
+namespace Belrador.Common.Controls.Leds
+{
+    /// <summary>
+    /// Interaction logic for BlueVectorLed.xaml
+    /// </summary>
+    public partial class BlueVectorLed : UserControl
+    {
+        public static readonly DependencyProperty IsLEDOnProperty =
+            DependencyProperty.Register(
+                "IsLEDOn", typeof (bool), typeof (BlueVectorLed),
+                new PropertyMetadata(false));
+
+        public bool IsLEDOn
+        {
+            get { return (bool) this.GetValue(IsLEDOnProperty); }
+            set { this.SetValue(IsLEDOnProperty, value); }
+        }
+
+        public BlueVectorLed()
+        {
+            this.InitializeComponent();
+        }
+    }
+}

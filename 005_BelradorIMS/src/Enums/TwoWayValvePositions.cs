@@ -1,0 +1,8 @@
+namespace Belrador.IMS.Enums {
+    public enum TwoWayValvePositions : int {
+        Unknown,
+        UpperVoltage,
+        Off,
+        LowerVoltage
+    }
+}

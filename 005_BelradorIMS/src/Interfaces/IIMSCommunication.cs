@@ -1,0 +1,5 @@
+namespace Belrador.IMS.Interfaces {
+    public interface IIMSCommunication {
+        bool IsCommunicating { get; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Belrador.IMS.Valves
+{
+    public enum ValveControllerType : int
+    {
+        Unknown,
+        EightPort,
+        SixteenPort,
+        TwoWayEightPort,
+        TwoWaySixteenPort
+    }
+}

@@ -1,0 +1,12 @@
+namespace Belrador.Instruments.AutoSamplers.E7650.Exceptions {
+    using System;
+    using System.Runtime.Serialization;
+
+    [Serializable()]
+    public class GripperException : Exception {
+        public GripperException() { }
+        public GripperException(string message) : base(message) { }
+        public GripperException(string message, Exception inner) : base(message, inner) { }
+        protected GripperException(SerializationInfo info, StreamingContext context) : base(info, context) { }
+    }
+}

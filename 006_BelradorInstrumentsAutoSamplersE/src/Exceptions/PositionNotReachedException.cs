@@ -1,0 +1,12 @@
+namespace Belrador.Instruments.AutoSamplers.E7650.Exceptions {
+    using System;
+    using System.Runtime.Serialization;
+
+    [Serializable()]
+    public class PositionNotReachedException : Exception {
+        public PositionNotReachedException() { }
+        public PositionNotReachedException(string message) : base(message) { }
+        public PositionNotReachedException(string message, Exception inner) : base(message, inner) { }
+        protected PositionNotReachedException(SerializationInfo info, StreamingContext context) : base(info, context) { }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Belrador.MVVM.Events
+{
+    public interface IPropertyChangedEventArgs
+    {
+        string PropertyName { get; }
+    }
+}

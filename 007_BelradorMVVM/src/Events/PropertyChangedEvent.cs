@@ -1,0 +1,8 @@
+using Prism.Events;
+
+namespace Belrador.MVVM.Events
+{
+    public class PropertyChangedEvent : PubSubEvent<PropertyChangedEventArgs>
+    {
+    }
+}

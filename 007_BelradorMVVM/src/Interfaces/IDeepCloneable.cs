@@ -1,0 +1,7 @@
+namespace Belrador.MVVM.Interfaces
+{
+    public interface IDeepCloneable<T>
+    {
+        T DeepClone();
+    }
+}

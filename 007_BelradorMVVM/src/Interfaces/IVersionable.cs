@@ -1,0 +1,7 @@
+namespace Belrador.MVVM.Interfaces
+{
+    public interface IVersionable
+    {
+        string Version { get; set; }
+    }
+}

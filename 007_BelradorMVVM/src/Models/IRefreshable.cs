@@ -1,0 +1,7 @@
+namespace Belrador.MVVM.Models
+{
+    public interface IRefreshable
+    {
+        void Refresh();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Belrador.MVVM.Modules.FileCommands
+{
+    public interface IFileViewModelNameProvider
+    {
+        string GetViewModelName();
+    }
+}

@@ -1,0 +1,11 @@
+using Belrador.MVVM.Modules.StepStatus.Enums;
+
+namespace Belrador.MVVM.Modules.StepStatus.Models
+{
+    public interface IStepItem
+    {
+        string Description { get; }
+        string Id { get; }
+        StepStatusTypes Status { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Belrador.MVVM.Process
+{
+    public interface IProcessGroupNameProvider
+    {
+        string GetGroupName();
+    }
+}

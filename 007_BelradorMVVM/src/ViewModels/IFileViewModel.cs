@@ -1,0 +1,9 @@
+namespace Belrador.MVVM.ViewModels
+{
+    public interface IFileViewModel<TModel>
+    {
+        void LoadDefaultFile();
+
+        TModel ShallowCloneOfUnderLyingModel();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Belrador.SL2.Enums
+{
+    public enum TemperatureZoneTypes
+    {
+        Heater, Cryo, Valve, Pid
+    }
+}

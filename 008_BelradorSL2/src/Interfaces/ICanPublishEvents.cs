@@ -1,0 +1,12 @@
+namespace Belrador.SL2.Interfaces
+{
+    public interface ICanPublishEvents
+    {
+        bool CanPublishEvents
+        {
+            get;
+        }
+
+        void SetCanPublishEvents(bool value);
+    }
+}

@@ -1,0 +1,10 @@
+namespace Belrador.SL2.Interfaces
+{
+    internal interface IDataReceived
+    {
+        bool IsDataReceived
+        {
+            get;
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace Belrador.SL2.Interfaces
+{
+    internal interface ILEDs
+    {
+        bool LED1
+        {
+            get;
+        }
+        bool LED2
+        {
+            get;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using Belrador.MVVM.Models;
+using Belrador.SL2.Models.Base;
+
+namespace Belrador.SL2.Interfaces
+{
+    public interface IPressureSensorConfig : ICalibration<double>, ICanPublishEvents, ICalibrationItems, IRefreshable
+    {
+        double SensorRange { get; }
+        void SetSensorRange(double value);
+    }
+}

@@ -1,0 +1,16 @@
+using Belrador.SL2.Models.Base;
+using Belrador.SLX.Events;
+using Prism.Events;
+using System.Diagnostics;
+
+namespace Belrador.SL2.Models
+{
+    [DebuggerStepThrough]
+    internal class DataProcessed : ComponentValue<DataProcessedEvent, DataProcessedEventArgs, bool>, IComponentSetValue<bool>, IComponentValue<bool>, IComponentBase
+    {
+        public DataProcessed(EventAggregator eventAggregator, 
+                      byte boardNumber,
+                      string key,
+                      string name) : base(eventAggregator, boardNumber, key, name) { }
+    }
+}

@@ -1,0 +1,8 @@
+namespace FenbeTia.Infrastructure.Enums
+{
+    public enum E7650LXMethod
+    {
+        None,
+        LX,
+    }
+}

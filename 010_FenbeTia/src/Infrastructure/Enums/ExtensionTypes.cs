@@ -1,0 +1,8 @@
+namespace FenbeTia.Infrastructure.Enums
+{
+    public enum ExtensionTypes
+    {
+        NONE,
+        LX,
+    }
+}

@@ -1,0 +1,9 @@
+namespace FenbeTia.Infrastructure.Enums
+{
+    public enum GCOptions
+    {
+        None,
+        Step2,
+        Step12,
+    }
+}

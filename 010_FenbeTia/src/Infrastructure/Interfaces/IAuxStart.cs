@@ -1,0 +1,8 @@
+namespace FenbeTia.Infrastructure.Interfaces
+{
+    internal interface IAuxStart
+    {
+        bool AuxStartA { get; }
+        bool AuxStartB { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace FenbeTia.Infrastructure.Interfaces
+{
+    public interface IDiagnosticsToggle
+    {
+        bool IsDiagnosticsSelected { get; }
+    }
+}

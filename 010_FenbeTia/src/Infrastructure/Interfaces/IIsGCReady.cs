@@ -1,0 +1,8 @@
+namespace FenbeTia.Infrastructure.Interfaces
+{
+    internal interface IIsGCReady
+    {
+        bool IsGCReadyA { get; }
+        bool IsGCReadyB { get; }
+    }
+}

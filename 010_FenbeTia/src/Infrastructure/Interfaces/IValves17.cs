@@ -1,0 +1,10 @@
+namespace FenbeTia.Infrastructure.Interfaces
+{
+    internal interface IValves17
+    {
+        bool BV1 { get; }
+        bool BV2 { get; }
+        bool BV3 { get; }
+        bool BV4 { get; }
+    }
+}
