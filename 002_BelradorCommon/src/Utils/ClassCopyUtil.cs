@@ -26,7 +26,7 @@ namespace Belrador.Common.Utils {
                     if (fromProperty == null || !fromProperty.CanRead)
                         continue;
 
-                    var fromValue = fromProperty.TryChangeType(source, toProperty.PropertyType);
+                    var fromValue = ReflectionHelper.TryChangeType(fromProperty, source, toProperty.PropertyType);
                     toProperty.SetValue(target, fromValue);
                 }
             } catch(Exception ex) {

@@ -5,7 +5,6 @@ using Belrador.MVVM.Modules.CommandInjection.Models;
 using Belrador.MVVM.Models.Base;
 using Belrador.MVVM.Process.Commands;
 using Belrador.MVVM.Timers;
-using Belrador.MVVM.Utilities;
 using Prism.Events;
 using System;
 using System.ComponentModel;

@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using Prism.Commands;
 using Prism.Events;
 using Belrador.MVVM.Commands;
 using Belrador.MVVM.ViewModels.Base;

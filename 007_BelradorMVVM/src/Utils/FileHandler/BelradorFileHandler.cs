@@ -1,5 +1,4 @@
 using Belrador.MVVM.Utils.Serialization;
-using Prism.Commands;
 using Prism.Mvvm;
 using System;
 using System.Collections.Generic;

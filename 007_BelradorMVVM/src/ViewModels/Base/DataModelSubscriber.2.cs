@@ -139,7 +139,7 @@ namespace Belrador.MVVM.ViewModels.Base
 
         #region Private
 
-        private void DataModel_PropertyChanged(Object sender, PropertyChangedEventArgs e)
+        private void DataModel_PropertyChanged(Object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             this.OnPropertyChanged(e.PropertyName);
         }

@@ -12,6 +12,9 @@ namespace Belrador.MVVM.Modules.Sequence.Enums
         Cycling = 85,
         Error = 100,
         Blank = 125,
-        Skipped = 150
+        Skipped = 150,
+        NotStarted = 175,
+        Ready = 200,
+        Success = 225
     }
 }

@@ -1,7 +1,5 @@
-using Belrador.MVVM.Extensions;
 using Belrador.MVVM.Modules.StepStatus.Events;
 using Belrador.MVVM.Modules.StepStatus.Models;
-using Belrador.MVVM.Utilities;
 using Belrador.MVVM.ViewModels.Base;
 using Prism.Events;
 using System;

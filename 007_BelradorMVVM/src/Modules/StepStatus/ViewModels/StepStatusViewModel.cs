@@ -1,8 +1,6 @@
 using Belrador.MVVM.Modules.StepStatus.Enums;
-using Belrador.MVVM.Extensions;
 using Belrador.MVVM.Modules.StepStatus.Events;
 using Belrador.MVVM.Modules.StepStatus.Models;
-using Belrador.MVVM.Utilities;
 using Belrador.MVVM.ViewModels.Base;
 using Prism.Events;
 using System.Collections.ObjectModel;

@@ -1,0 +1,6 @@
+namespace Belrador.MVVM.Modules.FileCommands
+{
+    public interface IFileViewModelInfoProvider : IFileViewModelNameProvider, IFileViewModelGroupNameProvider
+    {
+    }
+}

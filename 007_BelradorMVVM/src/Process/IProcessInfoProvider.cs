@@ -1,0 +1,6 @@
+namespace Belrador.MVVM.Process
+{
+    public interface IProcessInfoProvider : IProcessNameProvider, IProcessGroupNameProvider
+    {
+    }
+}
