@@ -2,7 +2,6 @@ using Belrador.MVVM.Models.Base;
 using Belrador.SL2.Interfaces;
 using Belrador.SL2.Models;
 using Belrador.SL2.Models.Base;
-using Belrador.SL2.Models.Base.Maps;
 using Belrador.SLX.Events.Handlers;
 using Prism.Events;
 using System;
@@ -10,10 +9,11 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Threading;
+using DataReceivedEventHandler = Belrador.SLX.Events.Handlers.DataReceivedEventHandler;
 
 namespace Belrador.SL2.Controllers
 {
-    public abstract class MultiUnicardController : EventAggregatorBase, IDisposable, IUnicardController
+    public abstract class MultiUnicardController : EventAggregatorBase, IDisposable, IUnicardController, INotifyDataProcessed, INotifyDataReceived
     {
         #region - Fields -
 

@@ -10,12 +10,11 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using System.Threading;
-using System.Diagnostics;
 using Belrador.SL2.Interfaces;
 
 namespace Belrador.SL2.Controllers
 {
-    public abstract class UnicardController : IUnicardController
+    public abstract class UnicardController : IUnicardController, IUnicardDataEvents, IDisposable
     {
         #region Constructor
 

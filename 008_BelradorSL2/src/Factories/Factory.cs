@@ -5,7 +5,6 @@ using Belrador.Common.Functions;
 using Belrador.MVVM.Models;
 using Belrador.SL2.Models;
 using Belrador.SL2.Models.Base;
-using Belrador.SLX.Stubs;
 using Prism.Events;
 namespace Belrador.SL2.Factories
 {

@@ -2,6 +2,7 @@ using Belrador.SL2.Models.Base;
 using Belrador.SLX.Events;
 using Prism.Events;
 using System.Diagnostics;
+using DataReceivedEventArgs = Belrador.SLX.Events.DataReceivedEventArgs;
 
 namespace Belrador.SL2.Models
 {

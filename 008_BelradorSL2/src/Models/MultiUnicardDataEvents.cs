@@ -8,6 +8,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using DataReceivedEventArgs = Belrador.SLX.Events.DataReceivedEventArgs;
+using DataReceivedEventHandler = Belrador.SLX.Events.Handlers.DataReceivedEventHandler;
 
 namespace Belrador.SL2.Models
 {

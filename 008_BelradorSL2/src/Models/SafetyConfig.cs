@@ -56,7 +56,7 @@ namespace Belrador.SL2.Models
             TemperatureReadingsSize = value;
         }
 
-        public int MaxFaultCount { get; private set; }
+        public int MaxFaultCount { get; private set; } = 5;
 
         public void SetMaxFaultCount(int value)
         {

@@ -135,6 +135,7 @@ namespace Belrador.SL2.Controllers.TemperatureZones
         internal void SetSafetyConfig(SafetyConfig value)
         {
             _SafetyController.SetSafetyConfig(value);
+            _ThermoCouple.SetTemperatureReadingsSize(value.TemperatureReadingsSize);
         }
 
         public bool SetSetpoint(double value)
@@ -159,8 +160,8 @@ namespace Belrador.SL2.Controllers.TemperatureZones
 
         public void ShutDownHeater()
         {
-            SetHeaterMax(0);
-            SetSetpoint(SHUTDOWN_TEMP);
+            _Heater.HeaterMax.SetValue(0);
+            _Heater.SetValue(SHUTDOWN_TEMP);
         }
 
         public void TurnOffHeater(double setpoint = 0)

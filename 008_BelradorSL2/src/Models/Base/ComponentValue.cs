@@ -11,6 +11,7 @@ namespace Belrador.SL2.Models.Base
 {    
     internal abstract class ComponentValue<TEvent, TEventArgs, TValue> : ComponentBase<TEvent, TEventArgs, TValue>, 
                                                                          IEquatable<ComponentValue<TEvent, TEventArgs, TValue>>, 
+                                                                         IComponentSetValue<TValue>, 
                                                                          IRefreshable, 
                                                                          ICanPublishEvents
                                                                          where TEvent : PubSubEvent<TEventArgs>, new()

@@ -63,6 +63,15 @@ namespace Belrador.SL2.ViewModels.Base
             }
         }
 
+        private void OnChangeCallBack(TEventArgs obj)
+        {
+            if (_FilterByBoardNumber)
+                if (_BoardNumber != obj.BoardNumber)
+                    return;
+            if (_Dictionary.ContainsKey(obj.PropertyName))
+                _Dictionary[obj.PropertyName].Value = obj.Value;
+        }
+
         private void OnGainChangeCallBack(GainEventArgs obj)
         {
             if (_FilterByBoardNumber)

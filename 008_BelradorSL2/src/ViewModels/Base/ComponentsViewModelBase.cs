@@ -57,6 +57,15 @@ namespace Belrador.SL2.ViewModels.Base
             GenerateDictionary();
         }
 
+        private void OnChangeCallBack(TEventArgs obj)
+        {
+            if (_FilterByBoardNumber)
+                if (_BoardNumber != obj.BoardNumber)
+                    return;
+            if (_Dictionary.ContainsKey(obj.PropertyName))
+                _Dictionary[obj.PropertyName].Value = obj.Value;
+        }
+
         private void GenerateDictionary()
         {
             foreach (var item in Information.GetPublicProperties(_InterfaceType))

@@ -1,0 +1,7 @@
+namespace Belrador.SLX.Events.Base
+{
+    public interface IComponentEventArgs<TValue>
+    {
+        byte BoardNumber { get; }
+    }
+}

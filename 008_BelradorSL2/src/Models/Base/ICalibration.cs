@@ -1,0 +1,8 @@
+using Belrador.MVVM.Models;
+
+namespace Belrador.SL2.Models.Base
+{
+    public interface ICalibration<TValue> : IComponentValue<TValue>, ICalibrationItems, IRefreshable
+    {
+    }
+}
