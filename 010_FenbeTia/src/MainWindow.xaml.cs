@@ -1,12 +1,9 @@
-using Belrador.Common.Extensions;
 using Belrador.Common.Functions;
 using FenbeTia.Modules.ApplicationStatus.ViewModels;
 using FenbeTia.Modules.LeftNavBar.ViewModels;
 using FenbeTia.Modules.Sequence.Models;
-using FenbeTia.Modules.TabControls.ViewModels;
 using FenbeTia.Modules.TopNavBar.ViewModels;
 using Belrador.MVVM.ViewModels.Base;
-using System;
 using System.ComponentModel;
 using System.Reflection;
 using System.Windows;
@@ -55,8 +52,8 @@ namespace FenbeTia
 
                 if (this.onDialogSaveResult == true)
                 {
-                    ((this.MyInstrumentViewModel.TabControlViewModel.TabItems.SequenceViewModel as IOViewModelBase<SequenceModel>)
-                        .SaveToSelectedFilePath());
+                    (((InstrumentViewModel)this.FindResource("MyInstrumentViewModel")).TabControlViewModel.TabItems.SequenceViewModel as IOViewModelBase<SequenceModel>)
+                        .SaveToSelectedFilePath();
                 }
             }
             else

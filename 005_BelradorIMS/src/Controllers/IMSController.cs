@@ -18,7 +18,7 @@ namespace Belrador.IMS.Controllers
     {
         #region Fields
 
-        private IMSModel _IMS;
+        private IMSModel_New _IMS;
         private MForce _MForce;
         private string _Filter;
 
@@ -27,14 +27,14 @@ namespace Belrador.IMS.Controllers
 
         public IMSController() : base(null)
         {
-            _IMS = new IMSModel();
+            _IMS = new IMSModel_New(InstrumentType.E7650);
             _MForce = new MForce(0);
             IsPolling = false;
         }
 
         public IMSController(EventAggregator eventAggregator, InstrumentType type, byte comport, string filter = "") : base(eventAggregator)
         {
-            _IMS = new IMSModel();
+            _IMS = new IMSModel_New(type);
             _IMS.PropertyChanged += IMS_PropertyChanged;
 
             _MForce = new MForce(comport);

@@ -8,6 +8,7 @@ namespace Belrador.IMS.Enums
         E7410,
         E7650HS,
         E1900,
-        E1916
+        E1916,
+        XYRobot20w42t15
     }
 }

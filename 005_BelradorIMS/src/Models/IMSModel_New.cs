@@ -10,7 +10,7 @@ namespace Belrador.IMS.Models
 {
     public class IMSModel_New : BindableBase
     {
-        private const string _ONLYDIGIT = @"^[\s\d,]+$";
+        private const string _ONLYDIGIT = @"^[\s\d,-]+$";
         private Regex _NumericPattern;
         private List<String> _BadMessages;
 

@@ -103,8 +103,8 @@ namespace Belrador.Instruments.AutoSamplers.E7650.Controllers
             this.XSetpoint = Convert.ToInt32(position.Point.X*4000);
             this.YSetpoint = Convert.ToInt32(position.Point.Y*4000);
 
-            this.XWriteCommand(IMSCommands.MovePositionAbs, Convert.ToString(this.XSetpoint));
-            this.YWriteCommand(IMSCommands.MovePositionAbs, Convert.ToString(this.YSetpoint));
+            this.XWriteCommand(IMSCommands.MA, Convert.ToString(this.XSetpoint));
+            this.YWriteCommand(IMSCommands.MA, Convert.ToString(this.YSetpoint));
             
             System.Threading.Thread.Sleep(1000);
             while (IsXMoving)
@@ -144,7 +144,7 @@ namespace Belrador.Instruments.AutoSamplers.E7650.Controllers
         public bool GripperOff()
         {
             SendLinkActive();
-            this.XWriteCommand(IMSCommands.SetOutputB, "0");
+            this.XWriteCommand(IMSCommands.O2, "0");
 
             return true;
         }
@@ -152,7 +152,7 @@ namespace Belrador.Instruments.AutoSamplers.E7650.Controllers
         public bool GripperOn()
         {
             SendLinkActive();
-            this.XWriteCommand(IMSCommands.SetOutputB, "1");
+            this.XWriteCommand(IMSCommands.O2, "1");
             return true;
         }
 
@@ -164,8 +164,8 @@ namespace Belrador.Instruments.AutoSamplers.E7650.Controllers
 
             if (oldZ <= 800 || IsSampleDetected) throw new GripperException("Gripper Not Raised.");
 
-            this.XWriteCommand(IMSCommands.MotorHold, "0");
-            this.YWriteCommand(IMSCommands.MotorHold, "0");
+            this.XWriteCommand(IMSCommands.ST, "0");
+            this.YWriteCommand(IMSCommands.ST, "0");
             System.Threading.Thread.Sleep(50);
 
             if ((Configuration.IsFixedDEnabled) &&
@@ -202,14 +202,14 @@ namespace Belrador.Instruments.AutoSamplers.E7650.Controllers
             }
 
             System.Threading.Thread.Sleep(50);
-            XWriteCommand(IMSCommands.MotorHold, Convert.ToString(0));
-            YWriteCommand(IMSCommands.MotorHold, Convert.ToString(0));
+            XWriteCommand(IMSCommands.ST, Convert.ToString(0));
+            YWriteCommand(IMSCommands.ST, Convert.ToString(0));
             System.Threading.Thread.Sleep(50);
-            XWriteCommand(IMSCommands.RunningCurrent, Convert.ToString(3000));
-            YWriteCommand(IMSCommands.RunningCurrent, Convert.ToString(3000));
+            XWriteCommand(IMSCommands.VM, Convert.ToString(3000));
+            YWriteCommand(IMSCommands.VM, Convert.ToString(3000));
             System.Threading.Thread.Sleep(50);
-            XWriteCommand(IMSCommands.MovingAccel, Convert.ToString(1));
-            YWriteCommand(IMSCommands.MovingAccel, Convert.ToString(1));
+            XWriteCommand(IMSCommands.HM, Convert.ToString(1));
+            YWriteCommand(IMSCommands.HM, Convert.ToString(1));
             this.XSetpoint = 0;
             this.YSetpoint = 0;
 
@@ -246,7 +246,7 @@ namespace Belrador.Instruments.AutoSamplers.E7650.Controllers
             {
                 if (XPosition <= 500)
                 {
-                    XWriteCommand(IMSCommands.AuxiliaryPosition, Convert.ToString(0));
+                    XWriteCommand(IMSCommands.P, Convert.ToString(0));
                 }
                 else
                 {
@@ -257,11 +257,11 @@ namespace Belrador.Instruments.AutoSamplers.E7650.Controllers
             {
                 if (YPosition <= 500)
                 {
-                    YWriteCommand(IMSCommands.AuxiliaryPosition, Convert.ToString(0));
+                    YWriteCommand(IMSCommands.P, Convert.ToString(0));
                 }
                 else if((YPosition > 2800) && (YPosition <3200)) //The Y motor does not always stop exactly at zero.  As of 6, 21, 2021 we have not observed any inadvertent locations other than a 2950 to 3050
                 {
-                    YWriteCommand(IMSCommands.AuxiliaryPosition, Convert.ToString(0));
+                    YWriteCommand(IMSCommands.P, Convert.ToString(0));
                 }
                 else
                 {
@@ -272,8 +272,8 @@ namespace Belrador.Instruments.AutoSamplers.E7650.Controllers
             }
 
             System.Threading.Thread.Sleep(50);
-            XWriteCommand(IMSCommands.RunningCurrent, Convert.ToString(15000));
-            YWriteCommand(IMSCommands.RunningCurrent, Convert.ToString(15000));
+            XWriteCommand(IMSCommands.VM, Convert.ToString(15000));
+            YWriteCommand(IMSCommands.VM, Convert.ToString(15000));
             System.Threading.Thread.Sleep(50);
             SendExM1();
             System.Threading.Thread.Sleep(50);     
@@ -310,9 +310,9 @@ namespace Belrador.Instruments.AutoSamplers.E7650.Controllers
         public bool LowerGripper(string positionName)
         {
             this.IsZinMotion = true;
-            this.XWriteCommand(IMSCommands.SetOutputA, Convert.ToString(1));
+            this.XWriteCommand(IMSCommands.O1, Convert.ToString(1));
 
-            this.YWriteCommand(IMSCommands.SetOutputA, Convert.ToString(1));
+            this.YWriteCommand(IMSCommands.O1, Convert.ToString(1));
 
             return this.EvalSoftPot(positionName);
         }
@@ -366,7 +366,7 @@ namespace Belrador.Instruments.AutoSamplers.E7650.Controllers
             bool success = this.RaiseGripper();
             if (success)
             {
-                this.XWriteCommand(IMSCommands.MoveRelativePos, steps.ToString());
+                this.XWriteCommand(IMSCommands.MR, steps.ToString());
                 return true;
             }
             return false;
@@ -377,7 +377,7 @@ namespace Belrador.Instruments.AutoSamplers.E7650.Controllers
             bool success = this.RaiseGripper();
             if (success)
             {
-                this.YWriteCommand(IMSCommands.MoveRelativePos, steps.ToString());
+                this.YWriteCommand(IMSCommands.MR, steps.ToString());
                 return true;
             }
             return false;
@@ -408,8 +408,8 @@ namespace Belrador.Instruments.AutoSamplers.E7650.Controllers
 
             this.IsZinMotion = true;
             this.SendLinkActive();
-            this.XWriteCommand(IMSCommands.SetOutputA, "0");
-            this.YWriteCommand(IMSCommands.SetOutputA, "1");
+            this.XWriteCommand(IMSCommands.O1, "0");
+            this.YWriteCommand(IMSCommands.O1, "1");
 
             System.Diagnostics.Stopwatch raiseTimer = new System.Diagnostics.Stopwatch();
             raiseTimer.Start();
@@ -426,8 +426,8 @@ namespace Belrador.Instruments.AutoSamplers.E7650.Controllers
             }
 
             this.SendLinkActive();
-            this.XWriteCommand(IMSCommands.SetOutputA, Convert.ToString(0));
-            this.YWriteCommand(IMSCommands.SetOutputA, Convert.ToString(0));
+            this.XWriteCommand(IMSCommands.O1, Convert.ToString(0));
+            this.YWriteCommand(IMSCommands.O1, Convert.ToString(0));
             this.SendLinkActive();
             this.IsZinMotion = false;
 
@@ -741,8 +741,8 @@ namespace Belrador.Instruments.AutoSamplers.E7650.Controllers
             bool success = true;
             if (!Configuration.DontTurnOff4way2wayValves)
             {
-                this.XWriteCommand(IMSCommands.SetOutputA, Convert.ToString(1));
-                this.YWriteCommand(IMSCommands.SetOutputA, Convert.ToString(0));
+                this.XWriteCommand(IMSCommands.O1, Convert.ToString(1));
+                this.YWriteCommand(IMSCommands.O1, Convert.ToString(0));
             }
 
             this.IsZinMotion = false;
@@ -905,8 +905,8 @@ namespace Belrador.Instruments.AutoSamplers.E7650.Controllers
         #endregion Globals
         public void ClearStalls()
         {
-            XWriteCommand(IMSCommands.MotorHold, "0");
-            YWriteCommand(IMSCommands.MotorHold, "0");
+            XWriteCommand(IMSCommands.ST, "0");
+            YWriteCommand(IMSCommands.ST, "0");
         }
     }
 }

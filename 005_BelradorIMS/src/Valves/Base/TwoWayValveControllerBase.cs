@@ -209,6 +209,51 @@ namespace Belrador.IMS.Valves.Base
             }
         }
 
+        public override string GetCurrentPosition(double currentVoltage)
+        {
+            return GetPositionName(currentVoltage);
+        }
+
+        public override CommonValvePosition GetCommonValvePosition(double currentVoltage)
+        {
+            switch (GetPosition(currentVoltage))
+            {
+                case TwoWayValvePositions.UpperVoltage:
+                    return CommonValvePosition.One;
+                case TwoWayValvePositions.Off:
+                    return CommonValvePosition.OneDotFive;
+                case TwoWayValvePositions.LowerVoltage:
+                    return CommonValvePosition.Two;
+                default:
+                    return CommonValvePosition.Unknown;
+            }
+        }
+
+        public override double GetTargetVoltage(CommonValvePosition position)
+        {
+            switch (position)
+            {
+                case CommonValvePosition.One:
+                    return TargetUpper;
+                case CommonValvePosition.OneDotFive:
+                    return TargetOff;
+                case CommonValvePosition.Two:
+                    return TargetLower;
+                default:
+                    return 0;
+            }
+        }
+
+        protected override int GetCurrentPositionAsInt(double currentVoltage)
+        {
+            return (int)GetPosition(currentVoltage);
+        }
+
+        protected override long GetStepsToMove(double targetVoltage, double currentVoltage)
+        {
+            return Convert.ToInt64(1450000.0 / 10.0 * (currentVoltage - targetVoltage));
+        }
+
         public double LowerFlowVoltage
         {
             get { return _LowerFlowVoltage; }

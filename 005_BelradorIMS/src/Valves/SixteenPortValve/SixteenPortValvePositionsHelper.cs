@@ -47,7 +47,7 @@ namespace Belrador.IMS.Valves.SixteenPortValve {
             }
         }
 
-        public static double GetTargetVoltage(SixteenPortValvePositions position) {
+        public static double GetTargetVoltage(this SixteenPortValvePositions position) {
             double voltage;
 
             return _TargetVoltageByPosition.TryGetValue(position, out voltage) ? voltage : 0;

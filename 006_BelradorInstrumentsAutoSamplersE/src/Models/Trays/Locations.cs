@@ -1,9 +1,7 @@
-using Belrador.Instruments.Generic;
 using System;
 using System.Linq;
 using Belrador.Instruments.AutoSamplers.E7650.Controllers;
 using System.Diagnostics;
-using Belrador.Instruments.AutoSamplers.E7650.CommunicationModules;
 
 namespace Belrador.Instruments.AutoSamplers.E7650.Models.Trays
 {

@@ -326,7 +326,7 @@ namespace Belrador.MVVM.Utils.FileHandler
 
             try
             {
-                var serializeResult = _SerializationHelper.Serialize(path, dataModel);
+                var serializeResult = _SerializationHelper.Serialize(fileName, dataModel);
 
                 if (!serializeResult.WasSuccessful)
                     throw new Exception($"Serialization Failed.  Was StreamWriter: {serializeResult.WasStreamWriterError}, Was Xml Serializer: {serializeResult.WasXmlSerializerError}, Error: {serializeResult.ErrorMessage}");

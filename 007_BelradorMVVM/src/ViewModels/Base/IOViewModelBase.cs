@@ -865,8 +865,7 @@ namespace Belrador.MVVM.ViewModels.Base
             catch (Exception exc)
             {
                 string pathWasNull = "Path is null or empty";
-                if(!string.IsNullOrEmpty(path))
-                    FileErrorMessage = string.Format("LoadFromPath {0} Error: {1}", pathWasNull, exc.Message);
+                FileErrorMessage = string.Format("LoadFromPath {0} Error: {1}", string.IsNullOrEmpty(path) ? pathWasNull : path, exc.Message);
                 Trace.WriteLine(FileErrorMessage);
                 Trace.WriteLine(exc.StackTrace);
             }

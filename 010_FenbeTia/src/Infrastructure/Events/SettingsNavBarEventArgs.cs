@@ -2,7 +2,6 @@
  * Carries a bool for the settings navigation bar; the property name and sender stay null unless
  * the caller passes them.
  */
-using System.Runtime.CompilerServices;
 using Belrador.MVVM.Events;
 
 namespace FenbeTia.Infrastructure.Events

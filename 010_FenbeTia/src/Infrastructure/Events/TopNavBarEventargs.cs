@@ -2,7 +2,6 @@
  * Carries a bool for the top navigation bar; the property name and sender default to null rather
  * than being filled in.
  */
-using System.Runtime.CompilerServices;
 using Belrador.MVVM.Events;
 
 namespace FenbeTia.Infrastructure.Events

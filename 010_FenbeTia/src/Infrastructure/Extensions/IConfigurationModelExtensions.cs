@@ -17,7 +17,7 @@ namespace FenbeTia.Infrastructure.Extensions
         /// <summary>
         /// Reads configuration.TrayA only; TrayB has no effect here. A null configuration fails on
         /// that first read, before any tray is built. Example: with TrayA set to
-        /// TrayOptions.ST158_032, the switch builds an HS_ST158_032 and returns its Count.
+        /// TrayOptions.HS_ST158_032, the switch builds an HS_ST158_032 and returns its Count.
         /// </summary>
         internal static int GetLastTrayAPosition(this IConfigurationModel configuration)
         {
@@ -31,113 +31,111 @@ namespace FenbeTia.Infrastructure.Extensions
                     tray = new TrayBase(configuration.TrayA, new Point(0, 0), false);
 
                     break;
-                case TrayOptions.LT115_086:
+                case TrayOptions.HS_LT115_086:
                     tray = new HS_LT115_086();
                     break;
 
-                case TrayOptions.LT119_086:
+                case TrayOptions.HS_LT119_086:
                     tray = new HS_LT119_086();
                     break;
 
-                case TrayOptions.LT158_053:
+                case TrayOptions.HS_LT158_053:
                     tray = new HS_LT158_053();
                     break;
 
-                case TrayOptions.LT197_040:
+                case TrayOptions.HS_LT197_040:
                     tray = new HS_LT197_040();
                     break;
 
-                case TrayOptions.LT248_024:
+                case TrayOptions.HS_LT248_024:
                     tray = new HS_LT248_024();
                     break;
 
-                case TrayOptions.LT280_018:
+                case TrayOptions.HS_LT280_018:
                     tray = new HS_LT280_018();
                     break;
 
-                case TrayOptions.LT280_018_400:
+                case TrayOptions.HS_LT280_018_400:
                     tray = new HS_LT280_018_400();
                     break;
 
-                case TrayOptions.LT301_018:
+                case TrayOptions.HS_LT301_018:
                     tray = new HS_LT301_018();
                     break;
 
-                case TrayOptions.LT384_010:
+                case TrayOptions.HS_LT384_010:
                     tray = new HS_LT384_010();
                     break;
 
-                case TrayOptions.LT407_010:
+                case TrayOptions.HS_LT407_010:
                     tray = new HS_LT407_010();
                     break;
 
-                case TrayOptions.LT900_006:
+                case TrayOptions.HS_LT900_006:
                     tray = new HS_LT900_006();
                     break;
 
-                case TrayOptions.LTTB_016:
+                case TrayOptions.HS_LTTB_016:
                     tray = new HS_LTTB_016();
                     break;
 
-                case TrayOptions.ST115_050:
+                case TrayOptions.HS_ST115_050:
                     tray = new HS_ST115_050();
                     break;
 
-                case TrayOptions.ST119_050:
+                case TrayOptions.HS_ST119_050:
                     tray = new HS_ST119_050();
                     break;
 
-                case TrayOptions.ST158_032:
+                case TrayOptions.HS_ST158_032:
                     tray = new HS_ST158_032();
                     break;
 
-                case TrayOptions.ST197_024:
+                case TrayOptions.HS_ST197_024:
                     tray = new HS_ST197_024();
                     break;
 
-                case TrayOptions.ST248_015:
+                case TrayOptions.HS_ST248_015:
                     tray = new HS_ST248_015();
                     break;
 
-                case TrayOptions.ST280_011:
+                case TrayOptions.HS_ST280_011:
                     tray = new HS_ST280_011();
                     break;
 
-                case TrayOptions.ST301_011:
+                case TrayOptions.HS_ST301_011:
                     tray = new HS_ST301_011();
                     break;
 
-                case TrayOptions.ST384_006:
+                case TrayOptions.HS_ST384_006:
                     tray = new HS_ST384_006();
                     break;
 
-                case TrayOptions.ST407_006:
+                case TrayOptions.HS_ST407_006:
                     tray = new HS_ST407_006();
                     break;
 
-                case TrayOptions.ELT403_012:
+                case TrayOptions.HS_ELT403_012:
                     tray = new HS_ELT403_012();
                     break;
 
-                case TrayOptions.ELT282_021:
+                case TrayOptions.HS_ELT282_021:
                     tray = new HS_ELT282_021();
                     break;
 
-                // Option names and class names do not line up one to one: FixedPositions builds
-                // FixedCPositions, while K7650FixedPositions builds the FixedPositions class.
-                case TrayOptions.FixedPositions:
+                case TrayOptions.FixedCPositions:
                     tray = new FixedCPositions();
                     break;
 
-                case TrayOptions.FixedPositionsD:
+                case TrayOptions.FixedDPositions:
                     tray = new FixedDPositions();
                     break;
 
-                case TrayOptions.FixedPositionsOven:
+                case TrayOptions.FixedOvenPositions:
                     tray = new FixedOvenPositions();
                     break;
 
-                case TrayOptions.K7650FixedPositions:
+                case TrayOptions.FixedPositions:
                     tray = new FixedPositions();
                     break;
 
@@ -168,113 +166,111 @@ namespace FenbeTia.Infrastructure.Extensions
                     // false, rather than returning a fixed number.
                     tray = new TrayBase(configuration.TrayB, new Point(0, 0), false);
                     break;
-                case TrayOptions.LT115_086:
+                case TrayOptions.HS_LT115_086:
                     tray = new HS_LT115_086();
                     break;
 
-                case TrayOptions.LT119_086:
+                case TrayOptions.HS_LT119_086:
                     tray = new HS_LT119_086();
                     break;
 
-                case TrayOptions.LT158_053:
+                case TrayOptions.HS_LT158_053:
                     tray = new HS_LT158_053();
                     break;
 
-                case TrayOptions.LT197_040:
+                case TrayOptions.HS_LT197_040:
                     tray = new HS_LT197_040();
                     break;
 
-                case TrayOptions.LT248_024:
+                case TrayOptions.HS_LT248_024:
                     tray = new HS_LT248_024();
                     break;
 
-                case TrayOptions.LT280_018:
+                case TrayOptions.HS_LT280_018:
                     tray = new HS_LT280_018();
                     break;
 
-                case TrayOptions.LT280_018_400:
+                case TrayOptions.HS_LT280_018_400:
                     tray = new HS_LT280_018_400();
                     break;
 
-                case TrayOptions.LT301_018:
+                case TrayOptions.HS_LT301_018:
                     tray = new HS_LT301_018();
                     break;
 
-                case TrayOptions.LT384_010:
+                case TrayOptions.HS_LT384_010:
                     tray = new HS_LT384_010();
                     break;
 
-                case TrayOptions.LT407_010:
+                case TrayOptions.HS_LT407_010:
                     tray = new HS_LT407_010();
                     break;
 
-                case TrayOptions.LT900_006:
+                case TrayOptions.HS_LT900_006:
                     tray = new HS_LT900_006();
                     break;
 
-                case TrayOptions.LTTB_016:
+                case TrayOptions.HS_LTTB_016:
                     tray = new HS_LTTB_016();
                     break;
 
-                case TrayOptions.ST115_050:
+                case TrayOptions.HS_ST115_050:
                     tray = new HS_ST115_050();
                     break;
 
-                case TrayOptions.ST119_050:
+                case TrayOptions.HS_ST119_050:
                     tray = new HS_ST119_050();
                     break;
 
-                case TrayOptions.ST158_032:
+                case TrayOptions.HS_ST158_032:
                     tray = new HS_ST158_032();
                     break;
 
-                case TrayOptions.ST197_024:
+                case TrayOptions.HS_ST197_024:
                     tray = new HS_ST197_024();
                     break;
 
-                case TrayOptions.ST248_015:
+                case TrayOptions.HS_ST248_015:
                     tray = new HS_ST248_015();
                     break;
 
-                case TrayOptions.ST280_011:
+                case TrayOptions.HS_ST280_011:
                     tray = new HS_ST280_011();
                     break;
 
-                case TrayOptions.ST301_011:
+                case TrayOptions.HS_ST301_011:
                     tray = new HS_ST301_011();
                     break;
 
-                case TrayOptions.ST384_006:
+                case TrayOptions.HS_ST384_006:
                     tray = new HS_ST384_006();
                     break;
 
-                case TrayOptions.ST407_006:
+                case TrayOptions.HS_ST407_006:
                     tray = new HS_ST407_006();
                     break;
 
-                case TrayOptions.ELT403_012:
+                case TrayOptions.HS_ELT403_012:
                     tray = new HS_ELT403_012();
                     break;
 
-                case TrayOptions.ELT282_021:
+                case TrayOptions.HS_ELT282_021:
                     tray = new HS_ELT282_021();
                     break;
 
-                // Same crossed naming as for tray A: FixedPositions maps to FixedCPositions and
-                // K7650FixedPositions to FixedPositions.
-                case TrayOptions.FixedPositions:
+                case TrayOptions.FixedCPositions:
                     tray = new FixedCPositions();
                     break;
 
-                case TrayOptions.FixedPositionsD:
+                case TrayOptions.FixedDPositions:
                     tray = new FixedDPositions();
                     break;
 
-                case TrayOptions.FixedPositionsOven:
+                case TrayOptions.FixedOvenPositions:
                     tray = new FixedOvenPositions();
                     break;
 
-                case TrayOptions.K7650FixedPositions:
+                case TrayOptions.FixedPositions:
                     tray = new FixedPositions();
                     break;
                 default:

@@ -2,6 +2,9 @@ using Belrador.SL2.Interfaces;
 
 namespace FenbeTia.Infrastructure.Interfaces
 {
+    public interface ITemperatureZones : ITemperatureZones16, ITemperatureZones17
+    {
+    }
     public interface ITemperatureZones16
     {
         ITemperatureZone<double> Gripper { get; }

@@ -1,5 +1,4 @@
 using FenbeTia.Infrastructure.Interfaces;
-using Belrador.MVVM.Models.Base;
 using Belrador.SL2.Controllers;
 using Belrador.SLX.Events;
 

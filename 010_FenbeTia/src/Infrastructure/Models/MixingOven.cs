@@ -1,8 +1,6 @@
 using FenbeTia.Infrastructure.Interfaces;
-using Belrador.MVVM.Models.Base;
 using Belrador.SL2.Controllers;
 using Belrador.SL2.Models.Base;
-using Belrador.SLX.Events;
 using System;
 
 namespace FenbeTia.Infrastructure.Models

@@ -1,9 +1,7 @@
 using FenbeTia.Infrastructure.Interfaces;
 using Belrador.MVVM.Models;
-using Belrador.MVVM.Models.Base;
 using Belrador.SL2.Controllers;
 using Belrador.SL2.Interfaces;
-using Belrador.SLX.Events;
 
 namespace FenbeTia.Infrastructure.Models
 {

@@ -1,6 +1,5 @@
 using FenbeTia.Infrastructure.Interfaces;
 using Belrador.SL2.ViewModels.Base;
-using Belrador.SLX.Events;
 using Prism.Events;
 
 namespace FenbeTia.Infrastructure.ViewModels

@@ -4,8 +4,6 @@ namespace FenbeTia.Models.Instruments
     using Belrador.MVVM.Models;
     using Belrador.MVVM.Models.Base;
     using Belrador.Instruments.AutoSamplers.E7650.Controllers;
-    using Infrastructure.Modules.IdleFocuserBakeOut.Models;
-    using Portse16;
     using Infrastructure.Models;
     using Modules.Override.ViewModels;
     using Belrador.Ftdi;

@@ -1,13 +1,12 @@
-// Stand-in for Telerik Reporting's ReportProcessor (not served by the package registry here): renders the rows of the
-// report's data source as text lines, a header of the rows' public property names and one line of their values per
-// row: XLS as tab-separated text, PDF as those lines on PDF pages, any other format as comma-separated text.
+// Stand-in for Telerik Reporting's ReportProcessor (not served by the package registry here): renders each row of the
+// report's data source as one text line of its detail text boxes' values: XLS as tab-separated text, PDF as those
+// lines on PDF pages, any other format as comma-separated text.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 
 namespace Telerik.Reporting.Processing
@@ -21,16 +20,11 @@ namespace Telerik.Reporting.Processing
         {
             var report = reportSource.ReportDocument;
             var data = report.DataSource is ObjectDataSource objectDataSource ? objectDataSource.Select() : report.DataSource;
-            var rows = (data as IEnumerable ?? new[] { data }).Cast<object>().Where(row => row != null).ToList();
-            var properties = rows.Count == 0
-                ? new PropertyInfo[0]
-                : rows[0].GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
-                    .Where(property => property.CanRead && property.GetIndexParameters().Length == 0).ToArray();
+            var rows = (data as IEnumerable ?? new[] { data }).Cast<object>().Where(row => row != null);
+            var textBoxes = report.Items.SelectMany(section => section.Items).ToList();
 
             var separator = format == "XLS" ? "\t" : format == "PDF" ? "  " : ",";
-            var lines = new List<string> { string.Join(separator, properties.Select(property => Field(property.Name, separator))) };
-            lines.AddRange(rows.Select(row => string.Join(separator,
-                properties.Select(property => Field(Convert.ToString(property.GetValue(row), CultureInfo.CurrentCulture), separator)))));
+            var lines = rows.Select(row => string.Join(separator, textBoxes.Select(textBox => Field(FieldValue(textBox.Value, row), separator)))).ToList();
 
             return new RenderingResult
             {
@@ -38,6 +32,16 @@ namespace Telerik.Reporting.Processing
                 Extension = format.ToLower(),
                 DocumentBytes = format == "PDF" ? RenderPdf(lines) : Encoding.UTF8.GetBytes(string.Join(Environment.NewLine, lines))
             };
+        }
+
+        private static string FieldValue(string expression, object row)
+        {
+            const string fieldsPrefix = "=Fields.";
+            if (expression == null || !expression.StartsWith(fieldsPrefix))
+                return expression;
+
+            var property = row.GetType().GetProperty(expression.Substring(fieldsPrefix.Length));
+            return Convert.ToString(property.GetValue(row), CultureInfo.CurrentCulture);
         }
 
         private static string Field(string text, string separator)

@@ -12,7 +12,7 @@ namespace Belrador.MVVM.Modules.ApplicationStatus.Publishers
         #region Constructor
         public ErrorPublisher(EventAggregator eventAggregator) : base(eventAggregator) { }
 
-        public ErrorPublisher(EventAggregator eventAggregator, string processName, string processGroup)
+        public ErrorPublisher(EventAggregator eventAggregator, string processName, string processGroup = null)
             : base(eventAggregator, processName, processGroup) { }
         #endregion
 

@@ -14,7 +14,6 @@ namespace Belrador.MVVM.Modules.Sequence.Enums
         Blank = 125,
         Skipped = 150,
         NotStarted = 175,
-        Ready = 200,
-        Success = 225
+        Ready = 200
     }
 }

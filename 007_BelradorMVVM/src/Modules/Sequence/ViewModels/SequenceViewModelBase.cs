@@ -57,6 +57,8 @@ namespace Belrador.MVVM.Modules.Sequence.ViewModels
         private void SelectedItems_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {
             CutCommand.RaiseCanExecuteChanged();
+            DeleteCommand.RaiseCanExecuteChanged();
+            InsertCommand.RaiseCanExecuteChanged();
         }
         #endregion
 

@@ -1,4 +1,3 @@
-using FenbeTia.Models.Core;
 using FenbeTia.Modules.Configuration.Models;
 using FenbeTia.Modules.Sequence.Models;
 using FenbeTia.Modules.Temperatures.Models;

@@ -1,6 +1,5 @@
 using FenbeTia.Models.Core.Base;
 using Belrador.Common.Functions.Format.DateTimes;
-using Belrador.MVVM.Modules.StepStatus.Base.Models;
 using System;
 
 namespace FenbeTia.Infrastructure.Models.Base

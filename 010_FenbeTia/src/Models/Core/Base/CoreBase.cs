@@ -1,15 +1,10 @@
 using FenbeTia.Infrastructure.Models;
-using FenbeTia.Infrastructure.Models.Base;
 using FenbeTia.Infrastructure.Utils;
 using FenbeTia.Models.Instruments;
-using FenbeTia.Modules.TabControls.Controls.Advanced.Models;
 using Belrador.Instruments.AutoSamplers.E7650.Controllers;
-using Belrador.MVVM.Models.Base;
 using Belrador.MVVM.Modules.ApplicationStatus.Publishers;
 using Belrador.MVVM.Process;
 using Belrador.MVVM.Timers;
-using Belrador.SL2.Controllers;
-using Belrador.SLX.Loggers;
 using Prism.Events;
 using System;
 

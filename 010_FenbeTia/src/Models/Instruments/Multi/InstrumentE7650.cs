@@ -4,10 +4,8 @@ namespace FenbeTia.Models.Instruments.Multi
     using System;
     using System.Linq;
     using Belrador.Instruments.AutoSamplers.E7650.Controllers;
-    using Belrador.SL2.Models;
     using Infrastructure.Models;
     using Modules.Configuration.ViewModels;
-    using Belrador.MVVM.Events;
     using Belrador.MVVM.Modules.ApplicationStatus.ViewModels;
     using Prism.Events;
 

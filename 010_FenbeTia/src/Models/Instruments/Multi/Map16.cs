@@ -1,11 +1,8 @@
 using Belrador.SL2.Models.Base;
-using FenbeTia.Infrastructure.Models;
-using FenbeTia.ViewModels;
 
 namespace FenbeTia.Models.Instruments.Multi
 {
     using Belrador.SL2.Interfaces;
-    using Belrador.SL2.Models;
     using FenbeTia.Infrastructure.Interfaces;
 
     internal class Map16 : MapBase, IValves16, IGCStart, IIsGCReady, ITemperatureZones16, IMixingOven, IPressureSensors

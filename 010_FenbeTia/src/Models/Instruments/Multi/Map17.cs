@@ -1,10 +1,8 @@
-using FenbeTia.Infrastructure.Models;
-using FenbeTia.ViewModels;
+using Belrador.SL2.Models.Base;
 
 namespace FenbeTia.Models.Instruments.Multi
 {
     using Belrador.SL2.Interfaces;
-    using Belrador.SL2.Models;
     using FenbeTia.Infrastructure.Interfaces;
 
     internal class Map17 : MapBase, IValves17, ITemperatureZones17

@@ -1,11 +1,8 @@
-using Portse16;
 
 namespace FenbeTia.Models.Instruments.Multi
 {
     using Belrador.SL2.Controllers;
-    using Belrador.SL2.Interfaces;
     using Belrador.SL2.Models;
-    using FenbeTia.Models.Instruments.Multi;
     using System.Linq.Expressions;
     using Prism.Events;
 

@@ -7,11 +7,9 @@
  */
 namespace FenbeTia.Modules.ApplicationStatus.ViewModels
 {
-  using Belrador.MVVM.Events;
   using Infrastructure.Events;
   using Infrastructure.ViewModels;
   using System;
-  using System.Linq.Expressions;
   using Belrador.MVVM.Modules.ApplicationStatus.ViewModels;
   using Prism.Mvvm;
   using Prism.Events;

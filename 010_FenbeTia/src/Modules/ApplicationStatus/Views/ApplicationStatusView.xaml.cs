@@ -2,7 +2,6 @@
  * Code-behind for the application status view; its constructor only loads the XAML-defined
  * content.
  */
-using System.Diagnostics.CodeAnalysis;
 using System.Windows.Controls;
 
 namespace FenbeTia.Modules.ApplicationStatus.Views

@@ -4,25 +4,13 @@
  * hands snapshots of them, with the process status publisher, to both steps. If homing fails the
  * bake-out step is not started, and in every case the status line is cleared at the end.
  */
-using System.Diagnostics;
 using System.IO.Ports;
 using FenbeTia.Infrastructure.Directories;
 using FenbeTia.Infrastructure.Events;
-using FenbeTia.Infrastructure.FTDI;
 using FenbeTia.Modules.ApplicationStatus.ViewModels;
 using FenbeTia.Modules.BakeOut.Process.Parameters;
 using FenbeTia.Modules.BakeOut.Process.Steps;
-using FenbeTia.Modules.Configuration.Models;
 using FenbeTia.Modules.Configuration.ViewModels;
-using FenbeTia.Modules.MethodEditor.ViewModels;
-using FenbeTia.Modules.RunListEditor.ViewModels;
-using FenbeTia.Modules.MethodEditor.ViewModels.Base;
-using FenbeTia.Modules.MethodEditor.ViewModels.Steps;
-using FenbeTia.Modules.MethodEditor.ViewModels.Valves;
-using FenbeTia.Modules.RunListEditor.DropDownOptionViewModels;
-using FenbeTia.Modules.RunListEditor.Models;
-using FenbeTia.Modules.RunnerCommunication;
-using FenbeTia.Tasks.TemperatureLog;
 using FenbeTia.Modules.Temperatures.ViewModels;
 using Belrador.MVVM.Process;
 

@@ -4,20 +4,15 @@
  * by copying another IConfigurationModel or cloned shallowly.
  */
 using System;
-using FenbeTia.Infrastructure.IMSK1;
 using Belrador.MVVM.Models;
-using Belrador.Instruments.AutoSamplers.E7650.Interfaces;
 using Belrador.Instruments.AutoSamplers.E7650.Models;
 using Belrador.Instruments.AutoSamplers.E7650.Models.Trays;
-using FenbeTia.Infrastructure.Events;
 using Belrador.MVVM.Interfaces;
-using FenbeTia.Infrastructure.Extensions;
 using FenbeTia.Infrastructure.Directories;
 using Belrador.MVVM.ViewModels;
 using Belrador.MVVM.Models.Base;
 using Belrador.Instruments.AutoSamplers.E7650.Enums;
 using System.Reflection;
-using Belrador.Instruments.AutoSamplers.E7650.Models.Base;
 using FenbeTia.Infrastructure.Enums;
 
 namespace FenbeTia.Modules.Configuration.Models
@@ -90,8 +85,8 @@ namespace FenbeTia.Modules.Configuration.Models
             base.SetDefaultValues();
 
             this.GCWaitTimeOut = 10;
-            this.TrayA = TrayOptions.E7650_EIGHTFOURTEEN;
-            this.TrayB = TrayOptions.E7650_EIGHTTWELVE;
+            this.TrayA = TrayOptions.None;
+            this.TrayB = TrayOptions.None;
             this.InstrumentID = "Belrador";
             this.DefaultMethodExtension = ExtensionTypes.LX;
         }

@@ -6,7 +6,6 @@
  */
 using System;
 using FenbeTia.Modules.Configuration.Models;
-using Belrador.Instruments.AutoSamplers.E7650.Interfaces;
 using Belrador.MVVM.ViewModels.Base;
 using Prism.Events;
 using FenbeTia.Infrastructure.Events;

@@ -8,30 +8,23 @@
  */
 using System;
 using System.Collections.Generic;
-using FenbeTia.Infrastructure.IMSK1;
 using Belrador.MVVM.ViewModels;
 using FenbeTia.Modules.Configuration.Models;
-using System.Windows;
 
 using FenbeTia.Infrastructure.Events;
 using FenbeTia.Infrastructure.Directories;
-using Belrador.Instruments.AutoSamplers.E7650.Models;
 
 using Belrador.Instruments.AutoSamplers.E7650.Interfaces;
 
 using Belrador.Instruments.AutoSamplers.E7650.Enums;
 using Belrador.MVVM.ViewModels.Base;
 using System.Diagnostics;
-using FenbeTia.Infrastructure.Extensions;
-using FenbeTia.Infrastructure.Helpers;
 using Belrador.Instruments.AutoSamplers.E7650.Models.Trays;
 
 namespace FenbeTia.Modules.Configuration.ViewModels
 {
-    using Belrador.Instruments.AutoSamplers.E7650.Utilities;
     using Belrador.MVVM.Models;
     using FenbeTia.Infrastructure.Enums;
-    using FenbeTia.Infrastructure.Models.Base;
 
 
     public class ConfigurationViewModel : IOViewModelBase<ConfigurationModel>, IConfigurationModel, IFileViewModel<ConfigurationModel>, IRefreshable
@@ -219,8 +212,8 @@ namespace FenbeTia.Modules.Configuration.ViewModels
         }
         /// <summary>
         /// Both maps list every TrayOptions value in Enum.GetValues order, keyed by value with the
-        /// enum name as text. E7650_NONE and the three E2016 values are left out of both. Tray B
-        /// also leaves out E7650_RUNNER, so that value is offered only for tray A.
+        /// enum name as text. None and the fixed C, D and oven positions are left out of both. Tray B
+        /// also leaves out FixedPositions, so that value is offered only for tray A.
         /// </summary>
         private void InitializeTrayCollections()
         {
@@ -231,13 +224,13 @@ namespace FenbeTia.Modules.Configuration.ViewModels
             {
                 switch (value)
                 {
-                    case TrayOptions.E7650_NONE:
+                    case TrayOptions.None:
                         continue;
-                    case TrayOptions.E2016_NORMAL:
+                    case TrayOptions.FixedCPositions:
                         continue;
-                    case TrayOptions.E2016_LOWVOLUME:
+                    case TrayOptions.FixedDPositions:
                         continue;
-                    case TrayOptions.E2016_LOWVOLUMECAPILLARY:
+                    case TrayOptions.FixedOvenPositions:
                         continue;
                     default:
                         break;
@@ -250,15 +243,15 @@ namespace FenbeTia.Modules.Configuration.ViewModels
             {
                 switch (value)
                 {
-                    case TrayOptions.E7650_NONE:
+                    case TrayOptions.None:
                         continue;
-                    case TrayOptions.E7650_RUNNER:
+                    case TrayOptions.FixedPositions:
                         continue;
-                    case TrayOptions.E2016_NORMAL:
+                    case TrayOptions.FixedCPositions:
                         continue;
-                    case TrayOptions.E2016_LOWVOLUME:
+                    case TrayOptions.FixedDPositions:
                         continue;
-                    case TrayOptions.E2016_LOWVOLUMECAPILLARY:
+                    case TrayOptions.FixedOvenPositions:
                         continue;
                     default:
                         break;

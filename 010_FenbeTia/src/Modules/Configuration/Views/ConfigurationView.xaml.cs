@@ -1,7 +1,6 @@
 /*
  * Code-behind for the configuration view; the constructor only loads its XAML-defined content.
  */
-using System.Diagnostics.CodeAnalysis;
 using System.Windows.Controls;
 
 namespace FenbeTia.Modules.Configuration.Views

@@ -7,7 +7,6 @@
  * release the publisher and remove the event subscription.
  */
 using Belrador.MVVM.Commands;
-using Belrador.MVVM.Modules.ApplicationStatus.Events;
 using Belrador.MVVM.Modules.ApplicationStatus.Publishers;
 using Belrador.MVVM.ViewModels.Base;
 using Belrador.SLX.Events;
@@ -116,7 +115,7 @@ namespace FenbeTia.Modules.Diagnostics.ViewModels
             // a failed move leaves the screen running.
             try
             {
-                _Instrument.Robot.LowerGripper();
+                _Instrument.Robot.LowerGripper("");
             }
             catch (Exception ex)
             {

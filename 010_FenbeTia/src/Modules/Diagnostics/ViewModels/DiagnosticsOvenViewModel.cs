@@ -7,7 +7,6 @@
  * commands null.
  */
 using Belrador.MVVM.Commands;
-using Belrador.MVVM.Modules.ApplicationStatus.Events;
 using Belrador.MVVM.Modules.ApplicationStatus.Publishers;
 using Belrador.MVVM.ViewModels.Base;
 using Belrador.SLX.Events;

@@ -10,7 +10,6 @@
 using Belrador.Instruments.AutoSamplers.E7650.Enums;
 using Belrador.Instruments.AutoSamplers.E7650.Models.Trays;
 using Belrador.MVVM.Commands;
-using Belrador.MVVM.Modules.ApplicationStatus.Events;
 using Belrador.MVVM.Modules.ApplicationStatus.Publishers;
 using Belrador.MVVM.ViewModels.Base;
 using Belrador.SLX.Events;
@@ -107,7 +106,7 @@ namespace FenbeTia.Modules.Diagnostics.ViewModels
                 PositionsCollection.SetTrayB(_ConfigSub.TrayB);
             }
             // Both checks run independently. Any change to a property starting with IsFixed, or to
-            // OvenType, re-applies all three settings together; for example, OvenType NONE turns
+            // OvenType, re-applies all three settings together; for example, OvenType Disabled turns
             // oven positions off while C and D follow their own flags.
             if (e.PropertyName.StartsWith("IsFixed") || e.PropertyName == "OvenType")
             {//fixed positions
@@ -127,8 +126,8 @@ namespace FenbeTia.Modules.Diagnostics.ViewModels
                 {
                     PositionsCollection.SetIsFixedDEnabled(false);
                 }
-                // Any oven type other than NONE enables the oven positions.
-                if (_ConfigSub.OvenType != OvenTypes.NONE)
+                // Any oven type other than Disabled enables the oven positions.
+                if (_ConfigSub.OvenType != OvenTypes.Disabled)
                 {
                     PositionsCollection.SetOvenPositions(true);
                 }

@@ -12,7 +12,6 @@ using Belrador.SLX.Events;
 using Belrador.SL2.Interfaces;
 using FenbeTia.Models.Instruments;
 using Prism.Events;
-using System;
 
 namespace FenbeTia.Modules.Diagnostics.ViewModels
 {

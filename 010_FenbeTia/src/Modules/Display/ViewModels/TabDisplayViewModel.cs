@@ -6,7 +6,6 @@
  * constructor serves the designer and fills just three panels, so the design-time view shows
  * something.
  */
-using Belrador.Instruments.AutoSamplers.E7650.ViewModels;
 using Belrador.MVVM.Modules.ApplicationStatus.ViewModels;
 using Belrador.MVVM.Modules.StepStatus.ViewModels;
 using Belrador.MVVM.ViewModels.Base;

@@ -4,23 +4,18 @@
  * S01_IdleSetpoints step through PerformWork. It then clears the process status text and reports
  * true whether or not the step failed.
  */
-using System.CodeDom.Compiler;
 using Belrador.Instruments.AutoSamplers.E7650.Enums;
 using Belrador.Common.Extensions;
 using Belrador.Common.Globalization.Dictionaries;
-using Belrador.MVVM.Helpers;
 using Belrador.MVVM.Modules.Sequence.Enums;
 using Belrador.MVVM.Modules.StepStatus.Events;
 using Belrador.MVVM.Process;
 using Prism.Events;
-using Belrador.MVVM.Timers;
 using FenbeTia.Modules.Configuration.Models;
 using FenbeTia.Modules.Configuration.ViewModels;
 using FenbeTia.Models.Core;
 using FenbeTia.Modules.IdleSetpoints.Process.Parameters;
 using FenbeTia.Modules.IdleSetpoints.Process.Steps;
-using FenbeTia.Modules.IdleSetpoints.Process.Steps.Base;
-using FenbeTia.Modules.Methods.ViewModels.IdleSetpoints;
 using FenbeTia.Modules.Temperatures.ViewModels;
 
 

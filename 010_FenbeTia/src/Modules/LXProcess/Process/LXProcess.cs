@@ -4,20 +4,17 @@
  * configuration files plus that method. It then executes steps S01 to S08 in order through
  * PerformWork. Every step gets the same Core and the same parameters object, so they share its
  * models and the queued sequence item. The first failing step stops the chain, and the item's end
- * time and final Success or Error status are written before the result is returned.
+ * time and final Completed or Error status are written before the result is returned.
  */
 using System;
-using System.CodeDom.Compiler;
 using System.IO;
 using Belrador.Instruments.AutoSamplers.E7650.Enums;
 using Belrador.Common.Extensions;
 using Belrador.Common.Globalization.Dictionaries;
-using Belrador.MVVM.Helpers;
 using Belrador.MVVM.Modules.Sequence.Enums;
 using Belrador.MVVM.Modules.StepStatus.Events;
 using Belrador.MVVM.Process;
 using Prism.Events;
-using Belrador.MVVM.Timers;
 using FenbeTia.Modules.Configuration.Models;
 using FenbeTia.Modules.Configuration.ViewModels;
 using FenbeTia.Models.Core;
@@ -109,7 +106,7 @@ namespace FenbeTia.Modules.LXProcess.Process
             parameters.SequenceItem.EndTime = DateTime.Now;
 
             if (!isError)
-                parameters.SequenceItem.Status = SequenceStatus.Success;
+                parameters.SequenceItem.Status = SequenceStatus.Completed;
             else
                 parameters.SequenceItem.Status = SequenceStatus.Error;
 

@@ -3,11 +3,9 @@
  * new value whenever it changes.
  */
 using Belrador.MVVM.Models.Base;
-using Belrador.MVVM.Models;
 using Prism.Events;
 using FenbeTia.Infrastructure.Interfaces;
 using FenbeTia.Infrastructure.Events;
-using System.Linq.Expressions;
 using Prism.Mvvm;
 using Belrador.Common.Globalization.Dictionaries;
 

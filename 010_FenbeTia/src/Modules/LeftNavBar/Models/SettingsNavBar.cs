@@ -4,18 +4,12 @@
  * the top navigation bar switches the settings area on or off. Configuration is the first entry
  * remembered for restoring the selection.
  */
-using System;
-using Belrador.MVVM.Modules.Sequence.Events;
 using Belrador.MVVM.Models.Base;
 using Belrador.MVVM.Models;
 using Prism.Events;
-using FenbeTia.Infrastructure.Interfaces;
 using FenbeTia.Infrastructure.Events;
-using System.Linq.Expressions;
 using Prism.Mvvm;
-using Belrador.Common.Globalization.Dictionaries;
 using Belrador.Common.Modules.TopNavBar.Models.Base;
-using System.Reflection;
 
 namespace FenbeTia.Modules.LeftNavBar.Models
 {
@@ -41,7 +35,7 @@ namespace FenbeTia.Modules.LeftNavBar.Models
             // to the top navigation bar and caches the interface.
             this.AddInterfacePropertiesToDictionary(typeof(ISettingsNavBar));
 
-            SetInitialLastSelection(ExtractPropertyName(() => IsConfigurationSelected));
+            SetInitialLastSelection(PropertySupport.ExtractPropertyName(() => IsConfigurationSelected));
 
             EnableRememberLastSelectedItem();
 
@@ -119,7 +113,7 @@ namespace FenbeTia.Modules.LeftNavBar.Models
         {
             string name = e.PropertyName;
 
-            if (name == ExtractPropertyName(() => IsSettingsSelected))
+            if (name == PropertySupport.ExtractPropertyName(() => IsSettingsSelected))
                 IsSettingsSelected = e.Value;
         }
 

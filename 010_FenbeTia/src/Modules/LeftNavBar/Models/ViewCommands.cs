@@ -3,12 +3,9 @@
  * and idle-setpoint processes as IProcessCommands, plus the clear-error command. Each is read once
  * in the constructor, so later changes to those Core properties are not seen here.
  */
-using FenbeTia.Infrastructure.Interfaces;
-using FenbeTia.Modules.Sequence.Process;
 using Belrador.MVVM.Process.Commands;
 using FenbeTia.Models.Core;
 using Belrador.MVVM.Commands;
-using FenbeTia.Models.Core.Base;
 
 namespace FenbeTia.Modules.LeftNavBar.Models
 {

@@ -63,7 +63,7 @@ namespace FenbeTia.Modules.LeftNavBar.ViewModels
         /// </summary>
         protected override void OnChangeCallBack(TabItemSelectedEventArgs e)
         {
-            if (e.PropertyName != ExtractPropertyName(() => IsMethodSelected))
+            if (e.PropertyName != PropertySupport.ExtractPropertyName(() => IsMethodSelected))
                 return;
 
             IsMethodSelected = e.Value;

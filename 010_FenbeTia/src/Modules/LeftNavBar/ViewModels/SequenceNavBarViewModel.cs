@@ -14,7 +14,6 @@ using FenbeTia.Modules.Sequence.Models;
 using FenbeTia.Modules.Sequence.ViewModels;
 using Prism.Events;
 using System;
-using System.Reflection;
 
 namespace FenbeTia.Modules.LeftNavBar.ViewModels
 {
@@ -118,7 +117,7 @@ namespace FenbeTia.Modules.LeftNavBar.ViewModels
         {
             // One tab-selection event serves all panels, each of which matches only its own
             // property name. For example, an event naming IsSettingsSelected is ignored here.
-            if (e.PropertyName != GetPropertyName(() => IsSequenceSelected))
+            if (e.PropertyName != Prism.Mvvm.PropertySupport.ExtractPropertyName(() => IsSequenceSelected))
                 return;
 
             IsSequenceSelected = e.Value;

@@ -56,7 +56,7 @@ namespace FenbeTia.Modules.LeftNavBar.ViewModels
         {
             // Only notifications naming IsSettingsSelected are applied, and a false value clears
             // the flag.
-            if (e.PropertyName != GetPropertyName(() => IsSettingsSelected))
+            if (e.PropertyName != Prism.Mvvm.PropertySupport.ExtractPropertyName(() => IsSettingsSelected))
                 return;
 
             IsSettingsSelected = e.Value;

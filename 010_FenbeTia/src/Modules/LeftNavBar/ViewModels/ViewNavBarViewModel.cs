@@ -34,7 +34,7 @@ namespace FenbeTia.Modules.LeftNavBar.ViewModels
         {
             // Notifications naming other panels' flags are ignored, and a false value clears this
             // one.
-            if (e.PropertyName != GetPropertyName(() => IsViewSelected))
+            if (e.PropertyName != Prism.Mvvm.PropertySupport.ExtractPropertyName(() => IsViewSelected))
                 return;
 
             IsViewSelected = e.Value;

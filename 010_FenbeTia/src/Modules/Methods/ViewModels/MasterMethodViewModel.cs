@@ -12,7 +12,6 @@ using FenbeTia.Infrastructure.Directories;
 using FenbeTia.Infrastructure.Enums;
 using FenbeTia.Modules.Configuration.ViewModels;
 using FenbeTia.Modules.Methods.Models;
-using FenbeTia.Modules.Methods.Models.LX;
 using FenbeTia.Modules.Methods.ViewModels.LX;
 using Prism.Events;
 using System.ComponentModel;

@@ -129,11 +129,11 @@ namespace FenbeTia.Modules.Override.ViewModels
             try
             {
                 if (DoesDefaultFileExist())
-                    LoadDefaultExecute();
+                    LoadDefaultExecute(null);
                 else
                 {
                     Model.SetDefaultValues();
-                    SaveDefaultExecute();
+                    SaveDefaultExecute(null);
                 }
             }
             catch (Exception ex)

@@ -9,7 +9,6 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using FenbeTia.Infrastructure.Directories;
 using FenbeTia.Infrastructure.Enums;
-using Belrador.MVVM.Modules.Sequence.Enums;
 using Belrador.MVVM.Modules.Sequence.Models;
 
 namespace FenbeTia.Modules.Sequence.Models
@@ -74,7 +73,7 @@ namespace FenbeTia.Modules.Sequence.Models
     public string MethodName
     {
       get { return _MethodName; }
-      set { SetProperty(ref _MethodName, value); }
+      set { if (SetProperty(ref _MethodName, value)) OnPropertyChanged(() => MethodAlias); }
     }
 
     /// <summary>

@@ -3,9 +3,7 @@
  * typed shallow cloning.
  */
 using System;
-using System.Security.Permissions;
 using System.Xml.Serialization;
-using Belrador.Common.Navigation.Models;
 using Belrador.MVVM.Interfaces;
 using Belrador.MVVM.Models.Base;
 using Belrador.MVVM.Models;

@@ -5,13 +5,13 @@
  * fixed-position or oven setting changes, every option except F has its IsVisible recomputed. F is
  * made visible once and is never touched again.
  */
-using Belrador.Common.Extensions.Collections.Generic;
 using Belrador.MVVM.Models.Base;
 using FenbeTia.Infrastructure.Enums;
 using FenbeTia.Modules.Configuration.ViewModels;
 using Prism.Events;
 using System.ComponentModel;
 using Belrador.Instruments.AutoSamplers.E7650.Enums;
+using Belrador.Instruments.AutoSamplers.E7650.Models.Trays;
 
 namespace FenbeTia.Modules.Sequence.Models
 {
@@ -99,13 +99,13 @@ namespace FenbeTia.Modules.Sequence.Models
                 || e.PropertyName == "OvenType"
                 || e.PropertyName.StartsWith("Tray"))
             {
-                // A and B show whenever any tray type other than Unknown is configured for them.
-                if (_ConfigSub.TrayA != TrayTypes.Unknown)
+                // A and B show whenever any tray type other than None is configured for them.
+                if (_ConfigSub.TrayA != TrayOptions.None)
                     TrayOptionA.IsVisible = true;
                 else
                     TrayOptionA.IsVisible = false;
 
-                if (_ConfigSub.TrayB != TrayTypes.Unknown)
+                if (_ConfigSub.TrayB != TrayOptions.None)
                     TrayOptionB.IsVisible = true;
                 else
                     TrayOptionB.IsVisible = false;
@@ -121,8 +121,8 @@ namespace FenbeTia.Modules.Sequence.Models
                 else
                     TrayOptionD.IsVisible = false;
 
-                // The oven option O appears for any oven type except None.
-                if (_ConfigSub.OvenType != OvenTypes.None)
+                // The oven option O appears for any oven type except Disabled.
+                if (_ConfigSub.OvenType != OvenTypes.Disabled)
                     TrayOptionO.IsVisible = true;
                 else
                     TrayOptionO.IsVisible = false;

@@ -8,20 +8,14 @@
  * NotStarted and Ready. Export renders a Telerik report over a shallow clone of the model, in the
  * format given as the command parameter, and saves the bytes through a SaveFileDialog.
  */
-using Belrador.MVVM.Attributes;
 using Belrador.MVVM.Commands;
-using Belrador.MVVM.Extensions;
-using Belrador.MVVM.Modules.Sequence;
 using Belrador.MVVM.Modules.Sequence.Enums;
 using Belrador.MVVM.Modules.Sequence.ViewModels;
-using Belrador.MVVM.Services;
-using Belrador.MVVM.ViewModels.Base;
 using FenbeTia.Infrastructure.Directories;
 using FenbeTia.Infrastructure.Enums;
 using FenbeTia.Modules.Configuration.ViewModels;
 using FenbeTia.Modules.Sequence.Models;
 using Belrador.Common.Extensions.Information;
-using Prism.Commands;
 using Prism.Events;
 using Prism.Mvvm;
 using System;
@@ -30,7 +24,6 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows.Data;
 using System.Windows.Forms;
-using System.Windows.Markup;
 using FenbeTia.Modules.Sequence.Views;
 using Telerik.Reporting;
 using Telerik.Reporting.Processing;
@@ -111,18 +104,18 @@ namespace FenbeTia.Modules.Sequence.ViewModels
         /// </summary>
         protected override bool FillAndIncrementCanExecute(object arg)
         {
-            return base.FillAndIncrementCanExecute(arg) && CachedItems[0].Tray != TrayTypes.Unknown &&
+            return base.FillAndIncrementCanExecute(arg) && CachedItems[0].Tray != TrayTypes.None &&
                 CachedItems[0].Tray != TrayTypes.F;
         }
 
         protected override void IncrementItem(SequenceItem item, int count)
         {
             // The first cached item's tray chooses the last valid position: 16 for T, 9 for C and
-            // D, and the configured values for A and B. Unknown and any tray not listed, such as
+            // D, and the configured values for A and B. None and any tray not listed, such as
             // O, leave the item unchanged.
             switch (CachedItems[0].Tray)
             {
-                case TrayTypes.Unknown:
+                case TrayTypes.None:
                     break;
 
                 case TrayTypes.T:

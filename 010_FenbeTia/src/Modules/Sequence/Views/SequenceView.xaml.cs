@@ -1,10 +1,15 @@
 /*
- * Code-behind for the sequence grid view; the constructor only loads the XAML, which holds one
- * RadGridView named RadGridViewSequence.
+ * Code-behind for the sequence grid view. The XAML holds one RadGridView named RadGridViewSequence;
+ * its selection is copied into the view model's SelectedItems, on which cut, copy, paste, delete,
+ * insert and advance act, and its edits run the view model's start-edit and end-edit commands.
  */
 #region Using Directives
 
+using System;
+using System.Linq;
 using System.Windows.Controls;
+using FenbeTia.Modules.Sequence.Models;
+using FenbeTia.Modules.Sequence.ViewModels;
 
 #endregion Using Directives
 
@@ -20,6 +25,28 @@ namespace FenbeTia.Modules.Sequence.Views
         public SequenceView()
         {
             InitializeComponent();
+        }
+
+        private void RadGridViewSequence_SelectionChanged(object sender, EventArgs e)
+        {
+            var viewModel = DataContext as SequenceViewModel;
+            if (viewModel == null) return;
+
+            viewModel.SelectedItems.Clear();
+            foreach (var item in RadGridViewSequence.SelectedItems.OfType<SequenceItem>())
+                viewModel.SelectedItems.Add(item);
+        }
+
+        private void RadGridViewSequence_BeginningEdit(object sender, EventArgs e)
+        {
+            var viewModel = DataContext as SequenceViewModel;
+            if (viewModel != null) viewModel.StartEditCommand.Execute(null);
+        }
+
+        private void RadGridViewSequence_CellEditEnding(object sender, EventArgs e)
+        {
+            var viewModel = DataContext as SequenceViewModel;
+            if (viewModel != null) viewModel.EndEditCommand.Execute(null);
         }
     }
 }

@@ -6,15 +6,11 @@
  * setpoints run after the loop.
  */
 using System;
-using System.Windows;
 using FenbeTia.Modules.LXProcess.Process;
 using FenbeTia.Modules.Sequence.Models;
 using FenbeTia.Modules.LXProcess.Process.Steps;
-using Belrador.MVVM.Logging;
 using FenbeTia.Models.Core;
-using Belrador.MVVM.Modules.Sequence.Models;
 using Belrador.Instruments.AutoSamplers.E7650.Enums;
-using Belrador.MVVM.Messaging;
 using Belrador.MVVM.Process;
 using Belrador.MVVM.Modules.Sequence.Enums;
 using Prism.Events;

@@ -12,12 +12,10 @@ namespace FenbeTia.Modules.Temperatures.ViewModels
     using System.ComponentModel;
     using System.Diagnostics;
     
-    using Prism.Events;
 
     using Belrador.MVVM.ViewModels;
     using Belrador.MVVM.ViewModels.Base;
     
-    using FenbeTia.Models.Instruments;
     using FenbeTia.Modules.Temperatures.Models;
     using FenbeTia.Infrastructure.Directories;
 

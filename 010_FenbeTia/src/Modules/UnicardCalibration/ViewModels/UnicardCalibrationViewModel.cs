@@ -2,10 +2,8 @@ using Belrador.MVVM.Commands;
 using Belrador.MVVM.ViewModels.Base;
 using Belrador.SL2.Interfaces;
 using Belrador.SL2.Models.Base;
-using FenbeTia.Infrastructure;
 using FenbeTia.Infrastructure.Interfaces;
 using FenbeTia.Models.Instruments;
-using FenbeTia.Modules.UnicardCalibration.Views;
 using Belrador.SLX.Events;
 using Prism.Events;
 

@@ -4,7 +4,6 @@
  * bake duration.
  */
 using Belrador.MVVM.Process;
-using FenbeTia.Infrastructure;
 using FenbeTia.Infrastructure.Models.Base;
 using FenbeTia.Modules.Configuration.Models;
 using FenbeTia.Modules.Temperatures.Models;

@@ -6,18 +6,10 @@
  * error on the step.
  */
 using System;
-using System.Diagnostics;
-using FenbeTia.Infrastructure.FTDI;
 using FenbeTia.Infrastructure.Models.Base;
 using FenbeTia.Modules.BakeOut.Process.Parameters;
-using FenbeTia.Modules.Configuration.Models;
-using FenbeTia.Modules.MethodEditor.Models;
-using FenbeTia.Modules.MethodEditor.Models.Steps;
-using FenbeTia.Modules.RunnerCommunication;
 using FenbeTia.Modules.BakeOut.Process.Steps.Base;
-using FenbeTia.Modules.Temperatures.Models;
 
-using FenbeTia.Tasks.TemperatureLog;
 namespace FenbeTia.Modules.BakeOut.Process.Steps
 {
     internal sealed class S01_BakeOut : BakeOutStepBase

@@ -3,15 +3,10 @@
  * gripper at F1, and ends the step on its first tick.
  */
 using System;
-using System.IO.Ports;
-using FenbeTia.Infrastructure.FTDI;
 using FenbeTia.Infrastructure.Models.Base;
-using FenbeTia.Modules.MethodEditor.Models;
 
-using FenbeTia.Modules.RunnerCommunication;
 using FenbeTia.Modules.BakeOut.Process.Parameters;
 using FenbeTia.Modules.BakeOut.Process.Steps.Base;
-using FenbeTia.Infrastructure.Enums;
 
 namespace FenbeTia.Modules.BakeOut.Process.Steps
 {

@@ -5,7 +5,6 @@
 using System.Collections.ObjectModel;
 using Belrador.IMS.Models.DropDownOptions.OptionModels.Base;
 using FenbeTia.Infrastructure.Enums;
-using FenbeTia.Infrastructure.Extensions;
 
 
 namespace FenbeTia.Modules.Configuration.Models.DropDownOptions

@@ -6,8 +6,6 @@
 using Belrador.MVVM.Process;
 using FenbeTia.Modules.Configuration.Models;
 using FenbeTia.Infrastructure.Models.Base;
-using FenbeTia.Modules.Methods.Models.IdleSetpoints;
-using FenbeTia.Infrastructure.Interfaces;
 using FenbeTia.Modules.Temperatures.Models;
 
 namespace FenbeTia.Modules.IdleSetpoints.Process.Parameters

@@ -2,11 +2,9 @@
  * Lists eight step items, IDs "0" to "7", for the idle run's status display. S01_IdleSetpoints
  * announces "0" on that list even though its own UniqueId is "IdleSetpoints".
  */
-using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Belrador.MVVM.Modules.StepStatus.Models;
-using Belrador.MVVM.Models;
 
 namespace FenbeTia.Modules.IdleSetpoints.Process.Steps
 {

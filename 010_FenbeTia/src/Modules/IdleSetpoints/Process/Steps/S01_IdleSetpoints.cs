@@ -4,15 +4,11 @@
  * temperatures model, followed by a heater maximum, and stops the timer to end the step.
  */
 using System;
-using Belrador.Common.Functions;
 using Belrador.MVVM.Modules.StepStatus.Events;
-using Belrador.MVVM.Timers;
 using FenbeTia.Infrastructure.Models.Base;
 using FenbeTia.Models.Core.Base;
 using FenbeTia.Modules.IdleSetpoints.Process.Parameters;
 using FenbeTia.Modules.IdleSetpoints.Process.Steps.Base;
-using FenbeTia.Modules.Methods.Models.IdleSetpoints;
-using FenbeTia.Modules.Temperatures.Models;
 using Belrador.Instruments.AutoSamplers.E7650.Enums;
 
 namespace FenbeTia.Modules.IdleSetpoints.Process.Steps
@@ -63,15 +59,15 @@ namespace FenbeTia.Modules.IdleSetpoints.Process.Steps
                 TemperatureZones.TransferLineToGC.Controller.SetSetpoint((Double)Parameters.Temperatures.IdleTranferLineTo7200);
                 TemperatureZones.TransferLineToGC.Controller.SetHeaterMax(192);
 
-                // The oven's heater maximum depends on the configured oven type: 127 for Normal
-                // and for HighTemp, and 0 for any other value.
+                // The oven's heater maximum depends on the configured oven type: 127 for Standard
+                // and for Mixing, and 0 for any other value.
                 TemperatureZones.Oven.Controller.SetSetpoint((Double)Parameters.Temperatures.IdleOven);
 
-                if (Parameters.Configuration.OvenType == OvenTypes.Normal)
+                if (Parameters.Configuration.OvenType == OvenTypes.Standard)
                 {                    
                     TemperatureZones.Oven.Controller.SetHeaterMax(127);
                 }
-                else if (Parameters.Configuration.OvenType == OvenTypes.HighTemp)
+                else if (Parameters.Configuration.OvenType == OvenTypes.Mixing)
                 {                    
                     TemperatureZones.Oven.Controller.SetHeaterMax(127);
                 }

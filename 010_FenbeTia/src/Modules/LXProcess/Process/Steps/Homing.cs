@@ -3,7 +3,6 @@
  * and afterwards lets about one second pass before it ends.
  */
 using System;
-using Belrador.Common.Globalization.Dictionaries;
 using FenbeTia.Infrastructure;
 using FenbeTia.Modules.LXProcess.Process.Parameters;
 using FenbeTia.Modules.LXProcess.Process.Steps.Base;

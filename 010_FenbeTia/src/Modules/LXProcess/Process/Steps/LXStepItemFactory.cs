@@ -2,11 +2,9 @@
  * Lists the nine sample-run steps, IDs "0" to "8", for the status display. These IDs are the
  * strings carried by StepChangedEvent, such as "0" published right after the list.
  */
-using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Belrador.MVVM.Modules.StepStatus.Models;
-using Belrador.MVVM.Models;
 
 namespace FenbeTia.Modules.LXProcess.Process.Steps
 {

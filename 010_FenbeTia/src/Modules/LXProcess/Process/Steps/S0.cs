@@ -4,12 +4,9 @@
  * step's error.
  */
 using System;
-using Belrador.Instruments.AutoSamplers.E7650;
-using Belrador.Instruments.AutoSamplers.E7650.Vendors.ManualInjector;
 using FenbeTia.Infrastructure.Models.Base;
 using FenbeTia.Modules.LXProcess.Process.Parameters;
 using FenbeTia.Modules.LXProcess.Process.Steps.Base;
-using FenbeTia.Infrastructure;
 using FenbeTia.Models.Core.Base;
 
 namespace FenbeTia.Modules.LXProcess.Process.Steps

@@ -1,8 +1,6 @@
 using System;
-using System.Windows;
 using Belrador.Common.Extensions;
 using FenbeTia.Models.Core.Base;
-using FenbeTia.Modules.LXProcess.NLog;
 using FenbeTia.Modules.LXProcess.Process.Parameters;
 using FenbeTia.Modules.LXProcess.Process.Steps.Base;
 
@@ -63,8 +61,8 @@ namespace FenbeTia.Modules.LXProcess.Process.Steps
                 if (Method.IsHeatedAnalysis)
                 {
                     if (Method.OvenTemperature > 0) TemperatureZones.Oven.Controller.SetSetpoint(Method.OvenTemperature);
-                    if (Parameters.Configuration.OvenType == Belrador.Instruments.AutoSamplers.E7650.Enums.OvenTypes.SpecGC290) TemperatureZones.Oven.Controller.SetHeaterMax(127);
-                    else if (Parameters.Configuration.OvenType == Belrador.Instruments.AutoSamplers.E7650.Enums.OvenTypes.SpecGC87) TemperatureZones.Oven.Controller.SetHeaterMax(127);
+                    if (Parameters.Configuration.OvenType == Belrador.Instruments.AutoSamplers.E7650.Enums.OvenTypes.Standard) TemperatureZones.Oven.Controller.SetHeaterMax(127);
+                    else if (Parameters.Configuration.OvenType == Belrador.Instruments.AutoSamplers.E7650.Enums.OvenTypes.Mixing) TemperatureZones.Oven.Controller.SetHeaterMax(127);
                     else TemperatureZones.Oven.Controller.SetHeaterMax(0);
                 }
 

@@ -1,10 +1,7 @@
 using System;
-using Belrador.Common.Persistence;
 using FenbeTia.Models.Core.Base;
-using FenbeTia.Modules.LXProcess.NLog;
 using FenbeTia.Modules.LXProcess.Process.Parameters;
 using FenbeTia.Modules.LXProcess.Process.Steps.Base;
-using FenbeTia.SQL;
 
 namespace FenbeTia.Modules.LXProcess.Process.Steps
 {

@@ -1,9 +1,7 @@
 using System;
 using FenbeTia.Models.Core.Base;
-using FenbeTia.Modules.LXProcess.NLog;
 using FenbeTia.Modules.LXProcess.Process.Parameters;
 using FenbeTia.Modules.LXProcess.Process.Steps.Base;
-using FenbeTia.Modules.LXProcess.Process.Utils.Robot;
 
 namespace FenbeTia.Modules.LXProcess.Process.Steps
 {

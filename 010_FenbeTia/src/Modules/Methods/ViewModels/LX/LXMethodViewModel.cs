@@ -10,7 +10,6 @@
 using Belrador.MVVM.ViewModels.Base;
 using FenbeTia.Infrastructure.Directories;
 using FenbeTia.Modules.Methods.Models.LX;
-using Prism.Events;
 using System;
 using System.ComponentModel;
 
@@ -196,11 +195,11 @@ namespace FenbeTia.Modules.Methods.ViewModels.LX
             try
             {
                 if (DoesDefaultFileExist())
-                    LoadDefaultExecute();
+                    LoadDefaultExecute(null);
                 else
                 {
                     SetDefaultValues();
-                    SaveDefaultExecute();
+                    SaveDefaultExecute(null);
                 }
             }
             catch (Exception) { /*ignore*/ }

@@ -2,12 +2,9 @@
  * Base for idle-run steps: it stores the given name as UniqueId only, leaving GroupId and
  * Description to the base class, and gives subclasses direct access to the run's temperatures.
  */
-using Belrador.MVVM.Timers;
 using FenbeTia.Infrastructure.Models.Base;
 using FenbeTia.Modules.IdleSetpoints.Process.Parameters;
-using FenbeTia.Modules.Methods.Models.IdleSetpoints;
 using FenbeTia.Models.Core.Base;
-using Belrador.MVVM.Modules.StepStatus.Events;
 using FenbeTia.Modules.Temperatures.Models;
 
 namespace FenbeTia.Modules.IdleSetpoints.Process.Steps.Base

@@ -4,12 +4,10 @@
  * copies every error onto the queued sequence item.
  */
 using Belrador.MVVM.Modules.StepStatus.Events;
-using Belrador.MVVM.Timers;
 using FenbeTia.Infrastructure.Models.Base;
 using FenbeTia.Modules.LXProcess.Process.Parameters;
 using FenbeTia.Models.Core.Base;
 using FenbeTia.Modules.Methods.Models.LX;
-using Prism.Events;
 
 namespace FenbeTia.Modules.LXProcess.Process.Steps.Base
 {

@@ -1,0 +1,6 @@
+namespace FenbeTia.Infrastructure.Interfaces
+{
+    internal interface IValves : IValves16, IValves17
+    {
+    }
+}
