@@ -1,6 +1,3 @@
-using Belrador.Common.Functions;
-using FenbeTia.Modules.ApplicationStatus.ViewModels;
-using FenbeTia.Modules.LeftNavBar.ViewModels;
 using FenbeTia.Modules.Sequence.Models;
 using FenbeTia.Modules.TopNavBar.ViewModels;
 using Belrador.MVVM.ViewModels.Base;

@@ -2,7 +2,6 @@ using Belrador.IMS.Enums;
 using Prism.Mvvm;
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 

@@ -1,4 +1,3 @@
-using Belrador.IMS.Enums;
 using Prism.Mvvm;
 using System;
 using System.IO.Ports;

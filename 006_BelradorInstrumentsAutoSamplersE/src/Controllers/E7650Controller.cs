@@ -6,7 +6,6 @@ namespace Belrador.Instruments.AutoSamplers.E7650.Controllers
     using Belrador.IMS.Events;
     using Belrador.Instruments.AutoSamplers.E7650.Events;
     using Belrador.Instruments.AutoSamplers.E7650.Interfaces;
-    using Belrador.Instruments.AutoSamplers.E7650.Models;
     using Belrador.Instruments.AutoSamplers.E7650.Models.Trays;
     using Belrador.MVVM.Models;
     using Belrador.SL2.Controllers;

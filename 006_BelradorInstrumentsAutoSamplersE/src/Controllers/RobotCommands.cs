@@ -1,10 +1,8 @@
 using System;
 using System.Linq;
-using System.Windows;
 using Belrador.IMS.Enums;
 using Belrador.Instruments.AutoSamplers.E7650.Enums;
 using Belrador.Instruments.AutoSamplers.E7650.Exceptions;
-using Belrador.Instruments.AutoSamplers.E7650.Models;
 using Belrador.Instruments.AutoSamplers.E7650.Models.Trays;
 using System.Diagnostics;
 

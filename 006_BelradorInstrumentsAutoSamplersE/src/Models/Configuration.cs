@@ -1,9 +1,7 @@
 namespace Belrador.Instruments.AutoSamplers.E7650.Models {
-    using System.Xml.Serialization;
     using Belrador.Instruments.AutoSamplers.E7650.Enums;
     using Belrador.Instruments.AutoSamplers.E7650.Interfaces;
     using Belrador.Instruments.AutoSamplers.E7650.Models.Trays;
-    using Prism.Mvvm;
 
     public class Configuration : IConfiguration {
         public bool DontTurnOff4way2wayValves { get; set; }

@@ -4,7 +4,6 @@ using Belrador.Instruments.AutoSamplers.E7650.Models;
 using Belrador.Instruments.AutoSamplers.E7650.Models.Trays;
 using Prism.Events;
 using System;
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
@@ -15,7 +14,6 @@ using Belrador.Instruments.AutoSamplers.E7650.Controllers;
 using Belrador.Instruments.AutoSamplers.E7650.Enums;
 using Belrador.Instruments.AutoSamplers.E7650.Directories;
 using Belrador.Instruments.AutoSamplers.E7650.Interfaces;
-using Belrador.MVVM;
 using System.Diagnostics;
 
 

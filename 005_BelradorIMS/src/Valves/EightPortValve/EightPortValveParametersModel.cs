@@ -1,5 +1,4 @@
 using Belrador.IMS.Controllers;
-using Belrador.IMS.Enums;
 using Belrador.IMS.Valves.ValveParametersBase;
 
 

@@ -1,7 +1,6 @@
 using Belrador.Instruments.AutoSamplers.E7650.Interfaces;
 using System;
 using System.Windows;
-using System.Xml.Serialization;
 
 namespace Belrador.Instruments.AutoSamplers.E7650.Models.Trays
 {

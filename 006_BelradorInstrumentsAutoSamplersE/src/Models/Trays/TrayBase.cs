@@ -1,9 +1,7 @@
 namespace Belrador.Instruments.AutoSamplers.E7650.Models.Trays {
-    using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using System.Linq;
     using System.Windows;
-    using Belrador.Instruments.AutoSamplers.E7650.Exceptions;
 
     public class TrayBase : ObservableCollection<Position> {
         //// dependancies

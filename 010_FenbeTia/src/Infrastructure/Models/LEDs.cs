@@ -1,6 +1,4 @@
 using FenbeTia.Infrastructure.Interfaces;
-using Belrador.SL2.Controllers;
-using Belrador.SLX.Events;
 
 namespace FenbeTia.Infrastructure.Models
 {

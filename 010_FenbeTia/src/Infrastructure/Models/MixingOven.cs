@@ -1,5 +1,4 @@
 using FenbeTia.Infrastructure.Interfaces;
-using Belrador.SL2.Controllers;
 using Belrador.SL2.Models.Base;
 using System;
 

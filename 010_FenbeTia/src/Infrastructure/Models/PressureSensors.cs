@@ -1,6 +1,5 @@
 using FenbeTia.Infrastructure.Interfaces;
 using Belrador.MVVM.Models;
-using Belrador.SL2.Controllers;
 using Belrador.SL2.Models.Base;
 
 namespace FenbeTia.Infrastructure.Models

@@ -1,5 +1,4 @@
 using FenbeTia.Infrastructure.Interfaces;
-using Belrador.SLX.Events;
 using System.Reflection;
 
 namespace FenbeTia.Infrastructure.Models

@@ -6,7 +6,7 @@ using Prism.Events;
 namespace FenbeTia.Infrastructure.ViewModels
 {
 
-    public class LEDsViewModel : ComponentsViewModelBase<SolenoidEvent, SolenoidEventArgs, bool>, 
+    public class LEDsViewModel : ComponentsViewModelBase<LEDEvent, LEDEventArgs, bool>, 
         ILEDs
     {
         // Constructors

@@ -1,5 +1,4 @@
 using FenbeTia.Infrastructure.Models;
-using FenbeTia.Infrastructure.Utils;
 using FenbeTia.Models.Instruments;
 using Belrador.Instruments.AutoSamplers.E7650.Controllers;
 using Belrador.MVVM.Modules.ApplicationStatus.Publishers;

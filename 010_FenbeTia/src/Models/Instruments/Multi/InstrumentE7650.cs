@@ -83,6 +83,7 @@ namespace FenbeTia.Models.Instruments.Multi
         {
             base.Communicate();
             TemperatureZones.Safety();
+            MixingOven.Agitate();
         }
 
         #endregion

@@ -3,7 +3,6 @@ namespace FenbeTia.Models.Instruments.Multi
 {
     using Belrador.SL2.Controllers;
     using Belrador.SL2.Models;
-    using System.Linq.Expressions;
     using Prism.Events;
 
     internal sealed class Unicard17 : UnicardController<Map17>

@@ -4,10 +4,6 @@
  * hands snapshots of them, with the process status publisher, to both steps. If homing fails the
  * bake-out step is not started, and in every case the status line is cleared at the end.
  */
-using System.IO.Ports;
-using FenbeTia.Infrastructure.Directories;
-using FenbeTia.Infrastructure.Events;
-using FenbeTia.Modules.ApplicationStatus.ViewModels;
 using FenbeTia.Modules.BakeOut.Process.Parameters;
 using FenbeTia.Modules.BakeOut.Process.Steps;
 using FenbeTia.Modules.Configuration.ViewModels;

@@ -8,10 +8,6 @@ using Belrador.MVVM.Models;
 using Belrador.Instruments.AutoSamplers.E7650.Models;
 using Belrador.Instruments.AutoSamplers.E7650.Models.Trays;
 using Belrador.MVVM.Interfaces;
-using FenbeTia.Infrastructure.Directories;
-using Belrador.MVVM.ViewModels;
-using Belrador.MVVM.Models.Base;
-using Belrador.Instruments.AutoSamplers.E7650.Enums;
 using System.Reflection;
 using FenbeTia.Infrastructure.Enums;
 

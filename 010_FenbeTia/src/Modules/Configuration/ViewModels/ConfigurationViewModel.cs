@@ -11,10 +11,8 @@ using System.Collections.Generic;
 using Belrador.MVVM.ViewModels;
 using FenbeTia.Modules.Configuration.Models;
 
-using FenbeTia.Infrastructure.Events;
 using FenbeTia.Infrastructure.Directories;
 
-using Belrador.Instruments.AutoSamplers.E7650.Interfaces;
 
 using Belrador.Instruments.AutoSamplers.E7650.Enums;
 using Belrador.MVVM.ViewModels.Base;

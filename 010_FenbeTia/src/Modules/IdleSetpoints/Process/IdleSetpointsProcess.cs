@@ -4,14 +4,9 @@
  * S01_IdleSetpoints step through PerformWork. It then clears the process status text and reports
  * true whether or not the step failed.
  */
-using Belrador.Instruments.AutoSamplers.E7650.Enums;
-using Belrador.Common.Extensions;
-using Belrador.Common.Globalization.Dictionaries;
-using Belrador.MVVM.Modules.Sequence.Enums;
 using Belrador.MVVM.Modules.StepStatus.Events;
 using Belrador.MVVM.Process;
 using Prism.Events;
-using FenbeTia.Modules.Configuration.Models;
 using FenbeTia.Modules.Configuration.ViewModels;
 using FenbeTia.Models.Core;
 using FenbeTia.Modules.IdleSetpoints.Process.Parameters;

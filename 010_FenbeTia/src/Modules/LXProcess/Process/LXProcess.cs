@@ -7,9 +7,6 @@
  * time and final Completed or Error status are written before the result is returned.
  */
 using System;
-using System.IO;
-using Belrador.Instruments.AutoSamplers.E7650.Enums;
-using Belrador.Common.Extensions;
 using Belrador.Common.Globalization.Dictionaries;
 using Belrador.MVVM.Modules.Sequence.Enums;
 using Belrador.MVVM.Modules.StepStatus.Events;

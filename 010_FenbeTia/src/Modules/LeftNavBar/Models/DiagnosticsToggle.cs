@@ -6,8 +6,6 @@ using Belrador.MVVM.Models.Base;
 using Prism.Events;
 using FenbeTia.Infrastructure.Interfaces;
 using FenbeTia.Infrastructure.Events;
-using Prism.Mvvm;
-using Belrador.Common.Globalization.Dictionaries;
 
 namespace FenbeTia.Modules.LeftNavBar.Models
 {

@@ -4,7 +4,6 @@
  * the top navigation bar switches the settings area on or off. Configuration is the first entry
  * remembered for restoring the selection.
  */
-using Belrador.MVVM.Models.Base;
 using Belrador.MVVM.Models;
 using Prism.Events;
 using FenbeTia.Infrastructure.Events;

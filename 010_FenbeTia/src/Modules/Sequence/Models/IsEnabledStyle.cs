@@ -4,7 +4,6 @@
  */
 using System.Windows;
 using System.Windows.Controls;
-using Telerik.Windows.Data;
 
 
 namespace FenbeTia.Modules.Sequence.Models

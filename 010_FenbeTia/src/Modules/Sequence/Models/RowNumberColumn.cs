@@ -2,7 +2,6 @@
  * A grid column that shows each row's 1-based position in the grid's item list instead of a bound
  * value, and refreshes its cells when items are removed so the numbers stay consecutive.
  */
-using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Windows;

@@ -3,7 +3,6 @@
  * typed shallow cloning.
  */
 using System;
-using System.Xml.Serialization;
 using Belrador.MVVM.Interfaces;
 using Belrador.MVVM.Models.Base;
 using Belrador.MVVM.Models;

@@ -6,11 +6,9 @@
  * setpoints run after the loop.
  */
 using System;
-using FenbeTia.Modules.LXProcess.Process;
 using FenbeTia.Modules.Sequence.Models;
 using FenbeTia.Modules.LXProcess.Process.Steps;
 using FenbeTia.Models.Core;
-using Belrador.Instruments.AutoSamplers.E7650.Enums;
 using Belrador.MVVM.Process;
 using Belrador.MVVM.Modules.Sequence.Enums;
 using Prism.Events;

@@ -6,7 +6,6 @@
  * error on the step.
  */
 using System;
-using FenbeTia.Infrastructure.Models.Base;
 using FenbeTia.Modules.BakeOut.Process.Parameters;
 using FenbeTia.Modules.BakeOut.Process.Steps.Base;
 

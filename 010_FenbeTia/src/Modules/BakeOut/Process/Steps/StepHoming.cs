@@ -3,7 +3,6 @@
  * gripper at F1, and ends the step on its first tick.
  */
 using System;
-using FenbeTia.Infrastructure.Models.Base;
 
 using FenbeTia.Modules.BakeOut.Process.Parameters;
 using FenbeTia.Modules.BakeOut.Process.Steps.Base;

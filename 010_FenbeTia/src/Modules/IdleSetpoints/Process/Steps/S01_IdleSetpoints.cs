@@ -5,7 +5,6 @@
  */
 using System;
 using Belrador.MVVM.Modules.StepStatus.Events;
-using FenbeTia.Infrastructure.Models.Base;
 using FenbeTia.Models.Core.Base;
 using FenbeTia.Modules.IdleSetpoints.Process.Parameters;
 using FenbeTia.Modules.IdleSetpoints.Process.Steps.Base;

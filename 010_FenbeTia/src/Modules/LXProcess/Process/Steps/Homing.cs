@@ -3,9 +3,6 @@
  * and afterwards lets about one second pass before it ends.
  */
 using System;
-using FenbeTia.Infrastructure;
-using FenbeTia.Modules.LXProcess.Process.Parameters;
-using FenbeTia.Modules.LXProcess.Process.Steps.Base;
 using FenbeTia.Infrastructure.Models.Base;
 using FenbeTia.Models.Core.Base;
 using Belrador.MVVM.Process;

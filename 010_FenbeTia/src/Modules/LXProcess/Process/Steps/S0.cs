@@ -4,7 +4,6 @@
  * step's error.
  */
 using System;
-using FenbeTia.Infrastructure.Models.Base;
 using FenbeTia.Modules.LXProcess.Process.Parameters;
 using FenbeTia.Modules.LXProcess.Process.Steps.Base;
 using FenbeTia.Models.Core.Base;

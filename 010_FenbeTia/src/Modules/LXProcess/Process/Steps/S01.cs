@@ -1,5 +1,4 @@
 using System;
-using Belrador.Common.Extensions;
 using FenbeTia.Models.Core.Base;
 using FenbeTia.Modules.LXProcess.Process.Parameters;
 using FenbeTia.Modules.LXProcess.Process.Steps.Base;
