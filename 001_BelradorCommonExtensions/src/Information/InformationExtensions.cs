@@ -1,4 +1,3 @@
-using Belrador.Common.Functions;
 using System;
 using System.Collections.Generic;
 using System.Reflection;

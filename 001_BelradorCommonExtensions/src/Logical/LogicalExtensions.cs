@@ -1,4 +1,3 @@
-using Belrador.Common.Functions;
 
 namespace Belrador.Common.Extensions.Logical
 {

@@ -1,5 +1,4 @@
 using Belrador.Common.Functions.Scientific;
-using System;
 
 namespace Belrador.Common.Extensions.Scientific
 {

@@ -1,7 +1,6 @@
 namespace Belrador.Common.Utils {
     using System;
     using System.Diagnostics;
-    using System.Reflection;
 
     using Belrador.MVVM.Utils.Reflection;
     

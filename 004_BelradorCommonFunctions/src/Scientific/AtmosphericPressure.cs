@@ -1,4 +1,3 @@
-using Belrador.Common.Functions.Constants;
 using System;
 
 namespace Belrador.Common.Functions.Scientific

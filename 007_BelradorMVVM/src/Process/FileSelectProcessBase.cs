@@ -1,6 +1,5 @@
 using Belrador.MVVM.Commands;
 using Belrador.MVVM.Process.Publishers;
-using Belrador.MVVM.Process.Commands;
 using Belrador.MVVM.Modules.ApplicationStatus.ViewModels;
 using Belrador.MVVM.Modules.CommandInjection.Models;
 using Prism.Events;

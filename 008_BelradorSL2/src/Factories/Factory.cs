@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using Belrador.Common.Functions;
-using Belrador.MVVM.Models;
 using Belrador.SL2.Models;
 using Belrador.SL2.Models.Base;
 using Prism.Events;

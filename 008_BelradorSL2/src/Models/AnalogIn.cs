@@ -1,7 +1,6 @@
 using System;
 using Belrador.SL2.Interfaces;
 using Belrador.SL2.Models.Base;
-using Belrador.SL2.Models.Serializable;
 using Belrador.SLX.Events;
 using Prism.Events;
 namespace Belrador.SL2.Models

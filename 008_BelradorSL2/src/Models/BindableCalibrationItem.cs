@@ -1,6 +1,4 @@
-using Belrador.MVVM.Models;
 
-using Belrador.SL2.Enums;
 using Belrador.SL2.Models.Base;
 
 using Prism.Mvvm;

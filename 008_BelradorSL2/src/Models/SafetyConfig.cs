@@ -1,4 +1,3 @@
-using Belrador.SL2.Interfaces;
 
 namespace Belrador.SL2.Models
 {

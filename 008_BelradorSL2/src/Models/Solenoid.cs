@@ -1,4 +1,3 @@
-using Belrador.SL2.Interfaces;
 using Belrador.SL2.Models.Base;
 using Belrador.SLX.Events;
 using Prism.Events;

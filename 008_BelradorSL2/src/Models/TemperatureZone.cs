@@ -1,10 +1,8 @@
-using Belrador.MVVM.Models;
 using Belrador.SL2.Controllers.TemperatureZones;
 using Belrador.SL2.Enums;
 using Belrador.SL2.Events;
 using Belrador.SL2.Interfaces;
 using Belrador.SL2.Models.Base;
-using Belrador.SL2.Models.Serializable;
 
 using Prism.Events;
 using Prism.Mvvm;

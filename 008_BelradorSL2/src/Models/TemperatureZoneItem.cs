@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 
-using Belrador.SL2.Enums;
 using Belrador.SL2.Interfaces;
 
 namespace Belrador.SL2.Models

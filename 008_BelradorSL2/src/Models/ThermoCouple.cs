@@ -1,11 +1,8 @@
-using Belrador.SL2.Interfaces;
 using Belrador.SL2.Models.Base;
 using Belrador.SLX.Events;
 
 using Prism.Events;
 
-using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;

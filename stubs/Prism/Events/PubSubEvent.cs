@@ -1,7 +1,6 @@
 // Stand-in for Prism's pub/sub events (Prism is not served here): subscribers are really called, on the thread that their ThreadOption names.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 

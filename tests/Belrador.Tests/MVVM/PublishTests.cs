@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Belrador.MVVM.Events;
 using Belrador.MVVM.Models.Base;

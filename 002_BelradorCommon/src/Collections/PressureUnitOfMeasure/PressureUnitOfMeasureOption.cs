@@ -1,4 +1,3 @@
-using Belrador.Common.Enums;
 using Belrador.Common.Extensions;
 
 namespace Belrador.Common.Collections.PressureUnitOfMeasure

@@ -1,6 +1,4 @@
 using Belrador.Common.Collections;
-using Belrador.Common.Extensions;
-using Belrador.Common.Functions;
 using Belrador.Common.Modules.FlowControl.Events;
 using Prism.Events;
 using Prism.Mvvm;

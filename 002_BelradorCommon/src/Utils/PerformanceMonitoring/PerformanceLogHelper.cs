@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Windows;
 
 namespace Belrador.Common.Utils.PerformanceMonitoring {
     class PerformanceLogHelper {

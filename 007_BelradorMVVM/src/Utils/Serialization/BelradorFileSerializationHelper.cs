@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Xml;
 using System.Xml.Serialization;
 using System.IO;

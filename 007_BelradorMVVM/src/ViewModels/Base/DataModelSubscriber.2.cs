@@ -1,11 +1,9 @@
 using System;
-using System.Linq;
 using System.ComponentModel;
 using Prism.Events;
 using System.Diagnostics;
 using System.Reflection;
 using Belrador.MVVM.Events;
-using Belrador.MVVM.Models.Base;
 using Belrador.MVVM.Models;
 using Belrador.MVVM.Utils.Reflection;
 

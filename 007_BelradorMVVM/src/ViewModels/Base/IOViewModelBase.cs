@@ -2,7 +2,6 @@ using Belrador.MVVM.Commands;
 using Belrador.MVVM.Interfaces;
 using Belrador.MVVM.Models.Base;
 using Belrador.MVVM.Modules.FileCommands;
-using Belrador.MVVM.Utils;
 using Belrador.MVVM.Utils.Serialization;
 using Prism.Events;
 using System;

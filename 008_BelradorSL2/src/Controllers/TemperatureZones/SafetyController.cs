@@ -1,5 +1,4 @@
 using Belrador.MVVM.Models.Base;
-using Belrador.SL2.Interfaces;
 using Belrador.SL2.Models;
 using Belrador.SLX.Events;
 using Prism.Events;

@@ -1,5 +1,4 @@
 using Belrador.MVVM.Events;
-using Belrador.MVVM.Models;
 using Belrador.MVVM.Models.Base;
 using Prism.Events;
 using System;

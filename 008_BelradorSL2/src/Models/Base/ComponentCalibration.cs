@@ -1,5 +1,4 @@
 using System;
-using Belrador.Common.Functions;
 using Belrador.MVVM.Events;
 using Belrador.SL2.Models.Serializable;
 using Prism.Events;

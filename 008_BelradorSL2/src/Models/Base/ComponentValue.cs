@@ -1,11 +1,9 @@
 using Belrador.MVVM.Events;
 using Belrador.MVVM.Models;
-using Belrador.MVVM.Models.Base;
 using Belrador.SL2.Interfaces;
 using Prism.Events;
 using Prism.Mvvm;
 using System;
-using System.Linq.Expressions;
 
 namespace Belrador.SL2.Models.Base
 {    

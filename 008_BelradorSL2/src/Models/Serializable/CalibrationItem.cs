@@ -1,4 +1,3 @@
-using System;
 
 namespace Belrador.SL2.Models.Serializable
 {

@@ -8,7 +8,6 @@ using Belrador.SLX.Events.Base;
 using Prism.Events;
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 
 namespace Belrador.SL2.ViewModels.Base

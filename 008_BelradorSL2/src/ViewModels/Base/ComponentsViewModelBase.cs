@@ -2,13 +2,10 @@ using Belrador.Common.Functions;
 using Belrador.MVVM.Events;
 using Belrador.MVVM.ViewModels.Base;
 using Belrador.SL2.Models;
-using Belrador.SLX.Events;
 using Belrador.SLX.Events.Base;
 using Prism.Events;
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 
 namespace Belrador.SL2.ViewModels.Base

@@ -1,5 +1,4 @@
 using Belrador.Common.Functions;
-using Belrador.MVVM.Events;
 using Belrador.MVVM.ViewModels.Base;
 using Belrador.SL2.Interfaces;
 using Belrador.SL2.Models;
@@ -7,7 +6,6 @@ using Belrador.SLX.Events;
 using Prism.Events;
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 
 namespace Belrador.SL2.ViewModels.Base

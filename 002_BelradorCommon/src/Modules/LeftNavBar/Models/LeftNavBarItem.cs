@@ -4,7 +4,6 @@ using Prism.Mvvm;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using System.Linq;
 using System.Windows.Data;
 using Belrador.Common.Modules.TopNavBar.Enums;
 

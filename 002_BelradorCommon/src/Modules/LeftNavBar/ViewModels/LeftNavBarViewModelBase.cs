@@ -5,9 +5,7 @@ using Prism.Events;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using System.Windows.Data;
 using System.Linq;
-using System;
 using Belrador.Common.Modules.TopNavBar.Enums;
 
 namespace Belrador.Common.Modules.LeftNavBar.ViewModels

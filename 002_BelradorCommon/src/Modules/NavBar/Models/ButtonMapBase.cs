@@ -1,5 +1,3 @@
-using Belrador.Common.Modules.TopNavBar.Enums;
-using Belrador.Common.Modules.TopNavBar.Models;
 
 namespace Belrador.Common.Modules.NavBar.Models
 {

@@ -1,5 +1,4 @@
 using Belrador.Common.Modules.TopNavBar.Enums;
-using Belrador.Common.Modules.TopNavBar.Models;
 using Belrador.MVVM.Events;
 using Prism.Events;
 

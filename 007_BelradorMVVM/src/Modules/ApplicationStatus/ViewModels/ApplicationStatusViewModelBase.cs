@@ -1,7 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
-using Belrador.MVVM.Events;
-using Belrador.MVVM.Modules.ApplicationStatus.ViewModels;
 using Belrador.MVVM.Process;
 using Belrador.MVVM.ViewModels.Base;
 using Prism.Events;

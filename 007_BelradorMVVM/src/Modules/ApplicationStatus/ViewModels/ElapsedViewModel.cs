@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using Belrador.MVVM.Modules.ApplicationStatus.Events;
 using Belrador.MVVM.Modules.ApplicationStatus.ViewModels.Base;
 using Prism.Events;

@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-using Belrador.MVVM.Commands;
 using Belrador.MVVM.Modules.ApplicationStatus.Events;
 using Belrador.MVVM.Modules.ApplicationStatus.ViewModels.Base;
 using Prism.Events;

@@ -1,9 +1,7 @@
 using System;
 using Belrador.MVVM.Modules.ApplicationStatus.Events;
 using Prism.Events;
-using Belrador.MVVM.Commands;
 using Belrador.MVVM.Modules.ApplicationStatus.ViewModels.Base;
-using Belrador.MVVM.ViewModels.Base;
 
 namespace Belrador.MVVM.Modules.ApplicationStatus.ViewModels
 {

@@ -3,7 +3,6 @@ using Belrador.MVVM.Models.Base;
 using Belrador.MVVM.ViewModels.Base;
 using Belrador.MVVM.Modules.Sequence.Enums;
 using System;
-using System.Collections.Specialized;
 using System.Linq;
 using System.Collections.ObjectModel;
 using Belrador.MVVM.Modules.Sequence.Models;

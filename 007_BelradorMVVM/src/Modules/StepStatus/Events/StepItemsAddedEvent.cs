@@ -1,6 +1,5 @@
 using System.Collections.ObjectModel;
 using Prism.Events;
-using Belrador.MVVM.Modules.StepStatus.Enums;
 using Belrador.MVVM.Modules.StepStatus.Models;
 
 

@@ -4,7 +4,6 @@ using Prism.Events;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 
 namespace Belrador.Common.Modules.TopNavBar.Models.Base

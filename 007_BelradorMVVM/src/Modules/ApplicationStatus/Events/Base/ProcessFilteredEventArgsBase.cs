@@ -4,7 +4,6 @@
  * processes.
  */
 using Belrador.MVVM.Events;
-using System.Runtime.CompilerServices;
 
 namespace Belrador.MVVM.Modules.ApplicationStatus.Events.Base
 {
