@@ -5,12 +5,7 @@ using System.Threading;
 
 namespace Prism.Events
 {
-    public interface IEventAggregator
-    {
-        TEventType GetEvent<TEventType>() where TEventType : EventBase, new();
-    }
-
-    public class EventAggregator : IEventAggregator
+    public class EventAggregator
     {
         private readonly Dictionary<Type, EventBase> _events = new Dictionary<Type, EventBase>();
         private readonly SynchronizationContext _syncContext = SynchronizationContext.Current;

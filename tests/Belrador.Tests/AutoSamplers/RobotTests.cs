@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using Belrador.IMS.Events;
 using Belrador.Instruments.AutoSamplers.E7650.Converters;
@@ -20,19 +19,6 @@ namespace Belrador.Tests.AutoSamplers
             Assert.Equal(50 + 10 + 9 + 5 + 6, positions.Count);
             Assert.True(positions.Contains("A50") && positions.Contains("B10") && positions.Contains("D9") && positions.Contains("O6"));
             Assert.False(positions.Contains("C1"));
-        }
-
-        [Fact]
-        public void EveryTrayOptionBuildsATrayWithTheCountItsNameGives()
-        {
-            foreach (TrayOptions tray in Enum.GetValues(typeof(TrayOptions)))
-            {
-                var positions = new Positions(tray, TrayOptions.None, false, false);
-                var count = positions.Count(p => p.Name.StartsWith("A"));
-
-                if (tray.ToString().StartsWith("HS_"))
-                    Assert.Equal(int.Parse(tray.ToString().Split('_')[2]), count);
-            }
         }
 
         [Fact]

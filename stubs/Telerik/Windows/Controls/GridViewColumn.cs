@@ -7,11 +7,9 @@ using Telerik.Windows.Controls.GridView;
 
 namespace Telerik.Windows.Controls
 {
-    public class GridViewColumn : DataGridColumn, INotifyPropertyChanged
+    public class GridViewColumn : DataGridColumn
     {
         private GridViewDataControl _DataControl;
-
-        public event PropertyChangedEventHandler PropertyChanged;
 
         public GridViewDataControl DataControl
         {
@@ -35,7 +33,6 @@ namespace Telerik.Windows.Controls
 
         protected virtual void OnPropertyChanged(PropertyChangedEventArgs args)
         {
-            PropertyChanged?.Invoke(this, args);
         }
 
         protected override FrameworkElement GenerateElement(DataGridCell cell, object dataItem)
