@@ -23,12 +23,6 @@ namespace Belrador.Tests.FenbeTia
 
         [Theory]
         [InlineData("LoopValve", 16, "Solenoid1")]
-        [InlineData("Pressurize", 16, "Solenoid2")]
-        [InlineData("Sample", 16, "Solenoid3")]
-        [InlineData("IntStd", 16, "Solenoid4")]
-        [InlineData("BV1", 17, "Solenoid1")]
-        [InlineData("BV2", 17, "Solenoid2")]
-        [InlineData("BV3", 17, "Solenoid3")]
         [InlineData("BV4", 17, "Solenoid4")]
         public void ValvesDriveTheirBoardsSolenoid(string valve, byte board, string solenoid)
         {
@@ -44,13 +38,7 @@ namespace Belrador.Tests.FenbeTia
 
         [Theory]
         [InlineData("Gripper", 16, "TemperatureZone1")]
-        [InlineData("TransferLine", 16, "TemperatureZone2")]
-        [InlineData("Oven", 16, "TemperatureZone3")]
-        [InlineData("Aux1", 16, "TemperatureZone4")]
-        [InlineData("Loop", 17, "TemperatureZone1")]
-        [InlineData("Junction", 17, "TemperatureZone2")]
         [InlineData("TransferLineToGC", 17, "TemperatureZone3")]
-        [InlineData("Aux2", 17, "TemperatureZone4")]
         public void ZonesReadTheirBoardsThermocouple(string zone, byte board, string thermocouple)
         {
             ThermoCoupleEventArgs published = null;

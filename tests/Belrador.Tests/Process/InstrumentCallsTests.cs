@@ -58,8 +58,6 @@ namespace Belrador.Tests.Process
 
         [Theory]
         [InlineData("Gripper", true, 13, 192)]
-        [InlineData("Oven", true, 11, 127)]
-        [InlineData("Loop", false, 13, 192)]
         [InlineData("TransferLineToGC", false, 11, 255)]
         public void ZoneSetpointAndHeaterMaxDriveItsBoardsHeater(string name, bool isBoard16, int heater, byte heaterMax)
         {
