@@ -9,6 +9,7 @@ namespace FenbeTia.Models.Core
     using Belrador.MVVM.Models;
     using Modules.Sequence.ViewModels;
     using Belrador.MVVM.Modules.StepStatus.Events;
+    using Belrador.MVVM.Modules.ApplicationStatus.Publishers;
     using Belrador.MVVM.Modules.ApplicationStatus.ViewModels;
     using Prism.Events;
     using Modules.BakeOut.Process;
@@ -20,6 +21,7 @@ namespace FenbeTia.Models.Core
         private BakeOutProcess _BakeOutProcess;
         private IdleSetpointsProcess _IdleSetpointsProcess;
         private InstrumentRunTimeElapsedUpdateHelper _RunTimeElapsedUpdateHelper;
+        private ApplicationUpTimePublisher _ApplicationUpTimePublisher;
         private DateTime _InstrumentStartTime;
 
         private IsBusyViewModel _IsBusyViewModel;
@@ -73,6 +75,8 @@ namespace FenbeTia.Models.Core
 
         protected override void Tick()
         {
+            _ApplicationUpTimePublisher.UpdateUpTime();
+
             // tick done when we are not busy
             if (_IsBusyViewModel.IsBusy) return;
 
@@ -107,6 +111,8 @@ namespace FenbeTia.Models.Core
 
             _InstrumentStartTime = DateTime.Now;
             _RunTimeElapsedUpdateHelper = new InstrumentRunTimeElapsedUpdateHelper(EventAggregator, _InstrumentStartTime);
+            new ApplicationStartPublisher(EventAggregator).ApplicationStart = _InstrumentStartTime;
+            _ApplicationUpTimePublisher = new ApplicationUpTimePublisher(EventAggregator, _InstrumentStartTime);
 
             IdleSetpoints();
             ConfigureTimer();

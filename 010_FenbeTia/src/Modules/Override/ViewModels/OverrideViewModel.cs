@@ -6,6 +6,7 @@
  * the override file from the configuration folder or writes a default one, and a command opens the
  * system device manager.
  */
+using Belrador.Ftdi;
 using Belrador.MVVM.Commands;
 using Belrador.MVVM.ViewModels.Base;
 using FenbeTia.Infrastructure.Directories;
@@ -166,6 +167,11 @@ namespace FenbeTia.Modules.Override.ViewModels
             AddToIgnoreList(propertyName: "CurrentComIMSY");
             AddToIgnoreList(propertyName: "CurrentComUnicard16");
             AddToIgnoreList(propertyName: "CurrentComUnicard17");
+            // The ports found without the override, as Instrument looks them up.
+            CurrentComUnicard16 = BelradorFtdi.GetPortFor("E7650", FtdiChannel.Channel1);
+            CurrentComUnicard17 = BelradorFtdi.GetPortFor("E7650", FtdiChannel.Channel2);
+            CurrentComIMSX = BelradorFtdi.GetPortFor("E7650", FtdiChannel.Channel3);
+            CurrentComIMSY = BelradorFtdi.GetPortFor("E7650", FtdiChannel.Channel4);
 
             DefaultExtension = "7650LX.Override";
             DefaultSelectedExportFormat = "7650LX.Override";
