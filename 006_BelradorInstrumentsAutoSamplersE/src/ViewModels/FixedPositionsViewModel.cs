@@ -48,11 +48,11 @@ namespace Belrador.Instruments.AutoSamplers.E7650.ViewModels
             UpdatedCustomPositions();
 
             ClearCommand = new BelradorCommand(ClearExecute, x => SelectedPosition != null);
-            ApplyPositionCommand = new BelradorCommand(ApplyPositionExecute, x => SelectedPosition != null);
+            ApplyPositionCommand = new BelradorCommand(ApplyPositionExecute, x => SelectedPosition != null, true);
             MoveToSelectedCommand = new BelradorCommand(MoveToSelectedExecute, x => SelectedPosition != null);
             MoveXRelativeCommand = new BelradorCommand(MoveXRelativeExecute);
             MoveYRelativeCommand = new BelradorCommand(MoveYRelativeExecute);
-            DeleteCommand = new BelradorCommand(DeleteExecute);
+            DeleteCommand = new BelradorCommand(DeleteExecute, true);
             RaiseGripperCommand = new BelradorCommand(RaiseGripperExecute);
             LowerGripperCommand = new BelradorCommand(LowerGripperExecute);
         }

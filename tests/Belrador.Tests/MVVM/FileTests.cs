@@ -83,5 +83,15 @@ namespace Belrador.Tests.MVVM
             Assert.True(loader.LoadFromPath(saver.FileName));
             Assert.Equal(7, loader.Current.Count);
         }
+
+        [Fact]
+        public void AFileViewModelReportsTheHandlersErrorWhenALoadFails()
+        {
+            var path = Path.Combine(_Folder, "missing.cnt");
+            var loader = new CountFileViewModel();
+
+            Assert.False(loader.LoadFromPath(path));
+            Assert.Contains(path, loader.FileErrorMessage);
+        }
     }
 }

@@ -138,7 +138,7 @@ namespace Belrador.MVVM.ViewModels.Base
         {
             get
             {
-                return _FileHandler.DefaultSelectedExportFormat;
+                return _FileHandler.FileErrorMessage;
             }
         }
 

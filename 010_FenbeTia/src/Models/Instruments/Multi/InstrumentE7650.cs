@@ -97,11 +97,7 @@ namespace FenbeTia.Models.Instruments.Multi
             if (e.PropertyName == "TrayA" || e.PropertyName == "TrayB" || e.PropertyName == "OvenType" || e.PropertyName == "IsFixedCEnabled" || e.PropertyName == "IsFixedDEnabled")
             {
                 UpdateTrayPositions(_ConfigSub);
-
-                if (e.PropertyName == "IsFixedCEnabled" || e.PropertyName == "IsFixedDEnabled")
-                {
-                    UpdateCustomFixedPositions(_ConfigSub);
-                }
+                UpdateCustomFixedPositions(_ConfigSub);
             }
         }
 

@@ -96,8 +96,13 @@ namespace FenbeTia.Modules.SequenceProcess.Process
 
         if (!isCancelled)
         {
-          if (!IsMethodValid())
+          try
           {
+            IsMethodValid();
+          }
+          catch (Exception ex)
+          {
+            SetError(ex.Message);
             isCancelled = true;
           }
         }
