@@ -5,9 +5,11 @@ namespace Belrador.Instruments.AutoSamplers.E7650.Models.Trays
     // Layout derived from the tray name (vessel diameter 2.80 in, 18 positions) and from the short tray HS_ST280_011.
     public class HS_LT280_018 : TrayBase 
     {
-        public HS_LT280_018() : base(TrayOptions.HS_LT280_018, new Point(0, 8.751), true) 
+        public HS_LT280_018() : this(TrayOptions.HS_LT280_018, "Long Tray for 500mL Vial/450cc Canisters") { }
+
+        protected HS_LT280_018(TrayOptions tray, string description) : base(tray, new Point(0, 8.751), true) 
         {
-            Description = "Long Tray for 500mL Vial/450cc Canisters";
+            Description = description;
 
             // Group 1 (3 positions)
             Add(new Position(Tray, "1", 3.14, -0.153));    // 450cc Vials
