@@ -18,7 +18,7 @@ namespace Belrador.Common.Collections
 
       public FixedConcurrentQueue(FixedConcurrentQueue<T> collection)
       {
-         _Size = collection.Count;
+         _Size = collection._Size;
          _Que = new ConcurrentQueue<T>(collection);
       }
 
