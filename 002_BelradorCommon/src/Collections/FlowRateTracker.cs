@@ -42,6 +42,8 @@ namespace Belrador.Common.Collections
       {
          double dP = this.Last().Value - this.First().Value;
          double dT = this.Last().DT.Subtract(this.First().DT).TotalSeconds;
+         if (dT == 0)
+            return;
 
          double flowRate = (dP / _Atmosphere) * _CanisterVolume * (60 / dT);
 
