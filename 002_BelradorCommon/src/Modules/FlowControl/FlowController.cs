@@ -488,7 +488,7 @@ namespace Belrador.Common.Modules.FlowControl
                     {
                         calculatedDAC = dacAverage + 1;
                     }
-                    else if (Math.Abs(errorPercent) >= 20 & FlowRateSetpoint >= 60)
+                    else if (Math.Abs(errorPercent) >= 20 & Math.Abs(errorPercent) <= 80 & FlowRateSetpoint >= 60)
                     {
                         calculatedDAC = dacAverage + 2;
                     }
