@@ -113,7 +113,18 @@ namespace Belrador.Common.Modules.TopNavBar.Models
 
         public static TopNavBarItem CreateStandardButton(TopNavBarItemParameters parameters)
         {
-            return CreateStandardButton(parameters.Button, parameters.Index, parameters.IsSelectedName);
+            return new TopNavBarItem(new TopNavBarItemParameters()
+            {
+                Button = parameters.Button,
+                Index = parameters.Index,
+                IsSelectedName = parameters.IsSelectedName,
+                ButtonCheckedImage = GetStandardButtonImageSource(parameters.Button, true),
+                ButtonUncheckedImage = GetStandardButtonImageSource(parameters.Button, false),
+                IsFirstButton = parameters.IsFirstButton,
+                IsLastButton = parameters.IsLastButton,
+                IsSelectedByDefault = parameters.IsSelectedByDefault,
+                Header = parameters.Header
+            });
         }
 
         public static TopNavBarItem CreateStandardButton(TopNavButtonMap buttonMap)
