@@ -35,7 +35,7 @@ namespace Belrador.Common.Modules.TopNavBar.ViewModels
 
         public bool GetIsSelected([CallerMemberName] string name = null)
         {
-            if (!_TopNavBarItemsByName.Any())
+            if (_TopNavBarItemsByName == null || !_TopNavBarItemsByName.Any())
                 return false;
 
             if (!_TopNavBarItemsByName.ContainsKey(name))
