@@ -31,6 +31,7 @@ namespace Belrador.Common.Utils {
             } catch(Exception ex) {
                 Debug.WriteLine(ex.Message);
                 Debug.WriteLine(ex.StackTrace);
+                throw;
             }
         }
 
