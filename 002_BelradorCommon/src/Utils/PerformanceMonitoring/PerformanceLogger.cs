@@ -7,6 +7,7 @@ namespace Belrador.Common.Utils.PerformanceMonitoring {
         private PerformanceMonitor _PerformanceMonitor = new PerformanceMonitor();
         private Timer _PerformanceMonitorTmr;
         private bool _Working;
+        private readonly object _WorkingLock = new object();
         private bool _Disposed;
 
         public PerformanceLogger(string logPath) {
@@ -14,16 +15,20 @@ namespace Belrador.Common.Utils.PerformanceMonitoring {
         }
 
         public void StartLogging(int dueTimeMS, int intervalMS) {
+            if (_PerformanceMonitorTmr != null)
+                _PerformanceMonitorTmr.Dispose();
             _PerformanceMonitorTmr = new Timer(PerformanceMonitoringCallBack,
-                new AutoResetEvent(false), dueTimeMS, intervalMS);
+                null, dueTimeMS, intervalMS);
         }
 
         void PerformanceMonitoringCallBack(object state) {
             
-            if (_Working)
-                return;
+            lock (_WorkingLock) {
+                if (_Working)
+                    return;
 
-            _Working = true;
+                _Working = true;
+            }
                 
             //Save current Timestamp, CPU Usage % and memory Available MB
             string sMessage = string.Format("{0} - CPU%: {1:N1}% | Memory Available: {2} MB",
