@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using Prism.Mvvm;
 using Belrador.IMS.Enums;
 using System.Diagnostics;
@@ -392,7 +393,7 @@ namespace Belrador.IMS.Models
                 else if (paramName == "IH" && message.Contains("HI"))
                     _param = response.Find(p => p.ToString().Contains(paramName + ":"));
                 else
-                    _param = response.Find(p => p.ToString().Contains(paramName + ":"));
+                    _param = response.Find(p => Regex.IsMatch(p.ToString(), "(?<![A-Za-z0-9])" + Regex.Escape(paramName) + ":"));
 
 
                 if (_param == null)
@@ -703,7 +704,7 @@ namespace Belrador.IMS.Models
         public bool IsMoving
         {
             get { return _MV; }
-            set { if (value != _MV) { _MV = value; OnPropertyChanged("MV"); } }
+            set { if (value != _MV) { _MV = value; OnPropertyChanged("MV"); OnPropertyChanged(nameof(IsMoving)); } }
         }
         public string NE
         {
@@ -798,7 +799,7 @@ namespace Belrador.IMS.Models
         public string R3
         {
             get { return _R3; }
-            set { if (value != _R3) { _R3 = value;  OnPropertyChanged("Current"); } }
+            set { if (value != _R3) { _R3 = value;  OnPropertyChanged("Current"); OnPropertyChanged(nameof(R3)); } }
         }
         public string R4
         {
@@ -883,7 +884,7 @@ namespace Belrador.IMS.Models
         public bool IsStalled
         {
             get { return _ST; }
-            set { if (value != _ST) { _ST = value; OnPropertyChanged("ST"); } }
+            set { if (value != _ST) { _ST = value; OnPropertyChanged("ST"); OnPropertyChanged(nameof(IsStalled)); } }
         }
         public string TC
         {
@@ -975,7 +976,7 @@ namespace Belrador.IMS.Models
                 _returnString = Enum.GetName(typeof(IMSCommands), Command) + " " + Value + ((char)lrc).ToString() + '\r'.ToString();
             }
 
-            return _returnString.Trim();
+            return _returnString;
         }
 
         public byte[] ConvertToBuffer(IMSCommands Command, string Value = "", bool UseChecksum = true)
