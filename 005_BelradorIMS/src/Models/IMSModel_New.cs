@@ -312,14 +312,14 @@ namespace Belrador.IMS.Models
         }
         public byte[] CommandBuffer(string command)
         {
-            byte[] val = new byte[command.Length + 2];
             byte[] cmd = Encoding.ASCII.GetBytes(command.Trim());
+            byte[] val = new byte[cmd.Length + 2];
             for (int i = 0; i < cmd.Length; i++)
             {
                 val[i] = cmd[i];
             }
-            val[command.Length] = (byte)CalcLRCUsingASCII(cmd);
-            val[command.Length + 1] = 0x0D;
+            val[cmd.Length] = (byte)CalcLRCUsingASCII(cmd);
+            val[cmd.Length + 1] = 0x0D;
 
             return val;
         }
