@@ -9,7 +9,22 @@ namespace Belrador.IMS.Protocols
     {
         public delegate void CommunicationErrorHandler(object sender, Exception ex);
         private System.Threading.AutoResetEvent _AutoEvent;
-        public event CommunicationErrorHandler CommunicationError;
+        private CommunicationErrorHandler _CommunicationError;
+        private Exception _PendingError;
+        public event CommunicationErrorHandler CommunicationError
+        {
+            add
+            {
+                _CommunicationError += value;
+                if (_PendingError != null && value != null)
+                {
+                    var ex = _PendingError;
+                    _PendingError = null;
+                    value(this, ex);
+                }
+            }
+            remove { _CommunicationError -= value; }
+        }
 
 
         private byte _Com;
@@ -99,8 +114,10 @@ namespace Belrador.IMS.Protocols
             catch (Exception e)
             {
                 IsCommunicating = false;
-                if (CommunicationError != null)
-                    CommunicationError(this, e);
+                if (_CommunicationError != null)
+                    _CommunicationError(this, e);
+                else
+                    _PendingError = e;
             }
         }
         #endregion
