@@ -181,7 +181,7 @@ namespace Belrador.IMS.Valves.Base
         #region properties
         public byte Comport
         {
-            get { return _ValveParameters.IMSController.Comport; }
+            get { return _ValveParameters.IMSController != null ? _ValveParameters.IMSController.Comport : default(byte); }
         }
         
         public double VoltageCap
@@ -196,7 +196,7 @@ namespace Belrador.IMS.Valves.Base
         protected double StepsPerVolt { get; private set; }
         public virtual bool IsCommunicating
         {
-            get { return _ValveParameters.IMSController.IsCommunicating; }
+            get { return _ValveParameters.IMSController != null && _ValveParameters.IMSController.IsCommunicating; }
         }
         #endregion
 
@@ -287,7 +287,7 @@ namespace Belrador.IMS.Valves.Base
 
         public void ResetValveCounters()
         {
-            _MoveValveFinished = false;
+            IsValveMoveFinished = false;
             _AttemptCount = 0;
             _Cycles = 0;
         }
