@@ -56,6 +56,10 @@ namespace Belrador.IMS.Valves.EightPortValve
             {
                 nextPosition = EightPortValvePositions.Zero;
             }
+            else if (!_OrderedPositions.Contains(currentPosition))
+            {
+                nextPosition = EightPortValvePositions.Unknown;
+            }
             else
             {
                 var currentIndex = _OrderedPositions.IndexOf(currentPosition);
@@ -89,6 +93,10 @@ namespace Belrador.IMS.Valves.EightPortValve
             else if (currentPosition.Equals(EightPortValvePositions.Zero))
             {
                 nextPosition = EightPortValvePositions.One;
+            }
+            else if (!_OrderedPositions.Contains(currentPosition))
+            {
+                nextPosition = EightPortValvePositions.Unknown;
             }
             else
             {

@@ -27,7 +27,9 @@ namespace Belrador.IMS.Valves.SixteenPortValve {
             try {
                 return currentPosition.Equals(_OrderedPositions.Last()) ? //wrap around
                     _OrderedPositions.First() :
-                    _OrderedPositions[_OrderedPositions.IndexOf(currentPosition) + 1];
+                    _OrderedPositions.Contains(currentPosition) ?
+                        _OrderedPositions[_OrderedPositions.IndexOf(currentPosition) + 1] :
+                        SixteenPortValvePositions.Unknown;
             } catch (Exception ex) {
                 Debug.WriteLine(ex.Message);
                 Debug.WriteLine(ex.StackTrace);
