@@ -28,6 +28,7 @@ namespace Belrador.Instruments.AutoSamplers.E7650.Controllers
         private string _RobotErrorMessage;
         private Timer _Tmr;
         private bool _Working;
+        private readonly object _WorkingLock = new object();
         private bool _Disposed;
 
         /// <summary>
@@ -445,13 +446,16 @@ namespace Belrador.Instruments.AutoSamplers.E7650.Controllers
         {
             AutoResetEvent autoEvent = (AutoResetEvent)state;
 
-            if (_Working)
+            lock (_WorkingLock)
             {
-                Debug.WriteLine("Recursion IMS");
-                return;
-            }
+                if (_Working)
+                {
+                    Debug.WriteLine("Recursion IMS");
+                    return;
+                }
 
-            _Working = true;
+                _Working = true;
+            }
             
             CommunicateIMS();
 
@@ -490,6 +494,8 @@ namespace Belrador.Instruments.AutoSamplers.E7650.Controllers
                     Stop();
                     if (_Tmr != null)
                         _Tmr.Dispose();
+                    if (_AutoEvent != null)
+                        _AutoEvent.Dispose();
                 }
 
                 _Disposed = true;
