@@ -50,7 +50,7 @@ namespace Belrador.Instruments.AutoSamplers.E7650.Controllers
                 return false;
             }
 
-            Position position = Positions.Single(q => q.Name == positionName);
+            Position position = Positions.SingleOrDefault(q => q.Name == positionName);
             if (position == null)
             {
                 throw new PositionNotFoundException(string.Format("Position {0} not found.", positionName));
