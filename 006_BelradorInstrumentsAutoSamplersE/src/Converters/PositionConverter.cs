@@ -16,8 +16,8 @@ namespace Belrador.Instruments.AutoSamplers.E7650.Converters
         public int GetHashCode(Position obj)
         {
             int hName = obj.Name == null ? 0 : obj.Name.GetHashCode();
-            int hPoint = obj.Point.GetHashCode();
-            return hName ^ hPoint;
+            int hTray = obj.Tray.GetHashCode();
+            return hName ^ hTray;
         }
     }
 
