@@ -148,6 +148,7 @@ namespace Belrador.Instruments.AutoSamplers.E7650.ViewModels
             {
                 Debug.WriteLine(e.Message);
                 Debug.WriteLine(e.StackTrace);
+                ErrorMessage = e.Message;
             }
         }
 
