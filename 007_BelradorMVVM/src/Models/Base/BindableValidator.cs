@@ -188,7 +188,8 @@ namespace Belrador.MVVM.Models.Base
         /// <summary>
         /// Clamps a value outside its RangeAttribute bounds to the nearer bound. With Range(0, 10),
         /// 12 becomes 10 and -3 becomes 0, and each change is followed by a change notification.
-        /// The direct unboxing casts expect a double property and double bounds.
+        /// The value and bounds are converted to double, and a bound is converted back to the
+        /// property's type before it is written.
         /// </summary>
         private void CorrectInvalidRangeValue(PropertyInfo propertyInfo)
         {
@@ -197,18 +198,19 @@ namespace Belrador.MVVM.Models.Base
             if (!_PropertiesWithRangeValidation.ContainsKey(propertyInfo.Name)) return;
             var rangeValidator = propertyInfo.GetCustomAttribute<RangeAttribute>();
             var value = propertyInfo.GetValue(_EntityToValidate);
-            var doubleValue = (double) value;
-            var minDoubleValue = (double) rangeValidator.Minimum;
-            var maxDoubleValue = (double) rangeValidator.Maximum;
+            var doubleValue = Convert.ToDouble(value, CultureInfo.CurrentCulture);
+            var minDoubleValue = Convert.ToDouble(rangeValidator.Minimum, CultureInfo.CurrentCulture);
+            var maxDoubleValue = Convert.ToDouble(rangeValidator.Maximum, CultureInfo.CurrentCulture);
+            var targetType = Nullable.GetUnderlyingType(propertyInfo.PropertyType) ?? propertyInfo.PropertyType;
 
             if (doubleValue > maxDoubleValue)
             {
-                ReflectionHelper.SetValue(propertyInfo, _EntityToValidate, maxDoubleValue);
+                ReflectionHelper.SetValue(propertyInfo, _EntityToValidate, Convert.ChangeType(maxDoubleValue, targetType, CultureInfo.CurrentCulture));
                 OnPropertyChanged(propertyInfo.Name);
             }
             if (doubleValue < minDoubleValue)
             {
-                ReflectionHelper.SetValue(propertyInfo, _EntityToValidate, minDoubleValue);
+                ReflectionHelper.SetValue(propertyInfo, _EntityToValidate, Convert.ChangeType(minDoubleValue, targetType, CultureInfo.CurrentCulture));
 
                 OnPropertyChanged(propertyInfo.Name);
             }
