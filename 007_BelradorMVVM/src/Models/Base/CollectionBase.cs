@@ -27,12 +27,12 @@ namespace Belrador.MVVM.Models.Base
             {
                 try
                 {
-                    if (!this.Contains(item)) base.Add(item);
+                    lock (_Lock) { if (!this.Contains(item)) base.Add(item); }
                 }
                 catch (NotSupportedException)
                 {
                     Application.Current.Dispatcher.Invoke(new Action(()=> {
-                        if (!this.Contains(item)) base.Add(item);
+                        lock (_Lock) { if (!this.Contains(item)) base.Add(item); }
                     }));
                 }
             }
@@ -40,15 +40,15 @@ namespace Belrador.MVVM.Models.Base
 
         public new void Clear()
         {
-            UnsubscribeItemEvents();
+            lock (_Lock) { UnsubscribeItemEvents(); }
             try
             {
-                base.Clear();
+                lock (_Lock) { base.Clear(); }
             }
             catch (NotSupportedException)
             {
                 Application.Current.Dispatcher.Invoke(new Action(()=> {
-                    base.Clear();
+                    lock (_Lock) { base.Clear(); }
                 }));
             }
         }
