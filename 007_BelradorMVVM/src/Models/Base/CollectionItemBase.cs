@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using Prism.Mvvm;
 
 namespace Belrador.MVVM.Models.Base
@@ -37,7 +38,10 @@ namespace Belrador.MVVM.Models.Base
         #region Methods
         public virtual CollectionItemBase ShallowClone()
         {
-            return (CollectionItemBase)this.MemberwiseClone();
+            var clone = (CollectionItemBase)this.MemberwiseClone();
+            var handlerField = typeof(BindableBase).GetField("PropertyChanged", BindingFlags.Instance | BindingFlags.NonPublic);
+            handlerField?.SetValue(clone, null);
+            return clone;
         }
         #endregion // Methods
     }
