@@ -32,7 +32,7 @@ namespace Belrador.MVVM.Modules.StepStatus.ViewModels
 		public StepStatusViewModelBase(EventAggregator eventAggregator) : base(eventAggregator, ThreadOption.UIThread, true)
 		{
 			// Guard clause
-			if (IsDesignTime) return;
+			if (IsDesignTime) { _Vm = new StepCollectionViewModel(); return; }
 
 			_Vm = new StepCollectionViewModel(eventAggregator);
 		}
