@@ -176,7 +176,7 @@ namespace Belrador.MVVM.Process
 			foreach (var item in _Extensions)
 			{
 				index++;
-				if (item.Key.Equals(extension.ToUpper()))
+				if (string.Equals(item.Key, extension, System.StringComparison.OrdinalIgnoreCase))
 				{
 					break;
 				}
@@ -266,6 +266,8 @@ namespace Belrador.MVVM.Process
 			{
 				SelectedFile = string.Empty;
 			}
+
+			dialog.Dispose();
 		}
 
 		/// <summary>
