@@ -410,6 +410,8 @@ namespace Belrador.MVVM.Process
 
 			_IsBusyPub.SetValue(false);
 			_ProcessStartTimePub.ClearValue();
+
+			CleanUp();
 		}
 
 		private void ProcessCommand_SkipCommandExecuting(object sender, object e)
