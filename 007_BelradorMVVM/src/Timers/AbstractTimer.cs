@@ -9,6 +9,7 @@ namespace Belrador.MVVM.Timers
         #region Fields
 
         private bool _NeedsToProcess;
+        private readonly object _ProcessLock = new object();
         private bool _Disposed;
         private int _Interval;
         private bool _IsErrored;
@@ -138,6 +139,7 @@ namespace Belrador.MVVM.Timers
         protected void StopTimer()
         {
             Tmr.Stop();
+            IsTimerRunning = false;
         }
         #endregion
 
@@ -163,10 +165,13 @@ namespace Belrador.MVVM.Timers
         
         private void Tmr_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
-            if (_NeedsToProcess)
-                return;
+            lock (_ProcessLock)
+            {
+                if (_NeedsToProcess)
+                    return;
 
-            _NeedsToProcess = true;
+                _NeedsToProcess = true;
+            }
             IsTimerRunning = true;
 
             if(IsSkipped || IsStopped)
