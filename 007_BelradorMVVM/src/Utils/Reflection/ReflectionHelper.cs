@@ -43,7 +43,7 @@ namespace Belrador.MVVM.Utils.Reflection
 
             if (ImplementsIConvertible(propInfo.PropertyType))
             {
-                return Convert.ChangeType(valueFromSource, conversionType);
+                return Convert.ChangeType(valueFromSource, Nullable.GetUnderlyingType(conversionType) ?? conversionType);
             }
 
             return valueFromSource;
@@ -63,7 +63,7 @@ namespace Belrador.MVVM.Utils.Reflection
 
             if (ImplementsIConvertible(type))
             {
-                return Convert.ChangeType(value, conversionType);
+                return Convert.ChangeType(value, Nullable.GetUnderlyingType(conversionType) ?? conversionType);
             }
 
             return value;
