@@ -77,7 +77,7 @@ namespace Belrador.MVVM.Utils.Serialization
 
             try
             {
-                using (FileStream fs = new FileStream(path, FileMode.Open))
+                using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
                 {
                     try
                     {
@@ -118,7 +118,7 @@ namespace Belrador.MVVM.Utils.Serialization
         private XmlSerializer GetSerializer()
         {
             if (_Serializer == null)
-                _Serializer = XmlSerializer.FromTypes(new[] { typeof(TModel) })[0];
+                _Serializer = new XmlSerializer(typeof(TModel));
 
             return _Serializer;
         }
