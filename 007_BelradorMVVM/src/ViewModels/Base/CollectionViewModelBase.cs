@@ -24,7 +24,7 @@ namespace Belrador.MVVM.ViewModels.Base
             // so we will make the assumtion the model is good and not call intialize to prevent the 
             // class from calling inialize overriden methods in the sub class.  This is more efficient
             // and prevents class from resetting when we navigate between coordinators.
-            _Model = new TModel(); 
+            Model = new TModel(); 
         }
 
         #endregion
