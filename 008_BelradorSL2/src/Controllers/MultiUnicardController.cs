@@ -29,6 +29,7 @@ namespace Belrador.SL2.Controllers
         private Timer _Tmr;
         private AutoResetEvent _AutoEvent;
         private bool _Working;
+        private readonly object _WorkLock = new object();
 
         #endregion - Fields -
 
@@ -365,13 +366,20 @@ namespace Belrador.SL2.Controllers
         private void MainRunTime(Object state)
         {
             var autoEvent = (AutoResetEvent)state;
-            if (_Working)
+            if (!Monitor.TryEnter(_WorkLock))
                 Debug.WriteLine("Recursion");
             else
             {
-                _Working = true;
-                Communicate();
-                _Working = false;
+                try
+                {
+                    _Working = true;
+                    Communicate();
+                }
+                finally
+                {
+                    _Working = false;
+                    Monitor.Exit(_WorkLock);
+                }
             }
         }
 
@@ -396,9 +404,17 @@ namespace Belrador.SL2.Controllers
 
             if (disposing)
             {
-                foreach (var kvp in _Unicards)
+                if (_Tmr != null)
+                    _Tmr.Dispose();
+                if (_AutoEvent != null)
+                    _AutoEvent.Dispose();
+
+                lock (_WorkLock)
                 {
-                    kvp.Value.Dispose();
+                    foreach (var kvp in _Unicards)
+                    {
+                        kvp.Value.Dispose();
+                    }
                 }
             }
 
