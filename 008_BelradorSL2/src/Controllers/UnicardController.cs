@@ -58,6 +58,7 @@ namespace Belrador.SL2.Controllers
         private Timer _Tmr;
         private Unicard _Unicard;
         private bool _Working;
+        private readonly object _WorkLock = new object();
 
         #endregion Fields
 
@@ -371,6 +372,8 @@ namespace Belrador.SL2.Controllers
             if (_RS232.Comport == 0) return;
             InitialProcess();
             Write();
+            if (_Tmr != null) _Tmr.Dispose();
+            if (_AutoEvent != null) _AutoEvent.Dispose();
             _AutoEvent = new AutoResetEvent(false);
             _Tmr = new Timer(MainRunTime, _AutoEvent, 0, 400);
         }
@@ -435,10 +438,17 @@ namespace Belrador.SL2.Controllers
         private void MainRunTime(object state)
         {
             AutoResetEvent autoEvent = (AutoResetEvent)state;
-            if (_Working) return;
-            _Working = true;
-            Communicate();
-            _Working = false;
+            if (!Monitor.TryEnter(_WorkLock)) return;
+            try
+            {
+                _Working = true;
+                Communicate();
+            }
+            finally
+            {
+                _Working = false;
+                Monitor.Exit(_WorkLock);
+            }
         }
 
         #endregion MainTimer
@@ -541,6 +551,7 @@ namespace Belrador.SL2.Controllers
                     Stop();
                     _Tmr.Dispose();
                 }
+                if (_AutoEvent != null) _AutoEvent.Dispose();
             }
 
             if (_RS232 != null) _RS232.Dispose();
