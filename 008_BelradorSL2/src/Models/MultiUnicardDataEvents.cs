@@ -124,15 +124,15 @@ namespace Belrador.SL2.Models
         {
 
             if (_Unicards == null) return false;
-            if (_Unicards.All(q => q.IsDataProcessed)) return false;
-            return true;
+            if (_Unicards.All(q => q.IsDataProcessed)) return true;
+            return false;
         }
 
         private bool GetIsDataReceived()
         {
             if (_Unicards == null) return false;
-            if (_Unicards.All(q => q.IsDataReceived)) return false;
-            return true;
+            if (_Unicards.All(q => q.IsDataReceived)) return true;
+            return false;
         }
 
         private void PublishDataProcessed()
