@@ -44,7 +44,7 @@ namespace Belrador.SL2.Models
 
         private void AddValue(double value)
         {
-            if (_Readings.Count >= TemperatureReadingsSize)
+            while (_Readings.Count > 0 && _Readings.Count >= TemperatureReadingsSize)
                 _Readings.Dequeue();
             _Readings.Enqueue(value);
         }
@@ -55,7 +55,7 @@ namespace Belrador.SL2.Models
                 return;
 
             var p0 = new Point(0, _Readings.First());
-            var p1 = new Point(_Readings.Count, _Readings.Last());
+            var p1 = new Point(_Readings.Count - 1, _Readings.Last());
 
             this.Slope = CalcSlope(p0, p1);
         }
