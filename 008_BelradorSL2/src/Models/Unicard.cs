@@ -395,7 +395,7 @@ namespace Belrador.SL2.Models
             if (o != null)
                 return o;
 
-            throw new NotImplementedException("Component Not Found.");
+            return null;
         }
 
         private object GetFromDictionary<T>(Dictionary<string, T> dictonary, string componentName)
