@@ -80,7 +80,10 @@ namespace Belrador.SL2.Protocols
                     return true;
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                Debug.WriteLine("COM{0} Board: {1}. Message: {2}", _Comport, _BoardNumber, ex.Message);
+            }
 
             return false;
         }
