@@ -104,7 +104,14 @@ namespace Belrador.SL2.ViewModels.Base
 
         private void UnsubscribeFromEvents()
         {
-            _Dictionary.Clear();
+            if (EventAggregator != null)
+            {
+                EventAggregator.GetEvent<TEvent>().Unsubscribe(OnChangeCallBack);
+                EventAggregator.GetEvent<GainEvent>().Unsubscribe(OnGainChangeCallBack);
+                EventAggregator.GetEvent<ZeroEvent>().Unsubscribe(OnZeroChangeCallBack);
+            }
+            if (_Dictionary != null)
+                _Dictionary.Clear();
         }
 
         ~CalibrationItemViewModelBase()
