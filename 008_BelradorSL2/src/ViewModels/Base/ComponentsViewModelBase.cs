@@ -80,6 +80,8 @@ namespace Belrador.SL2.ViewModels.Base
 
         private void UnsubscribeFromEvents()
         {
+            if (EventAggregator != null)
+                EventAggregator.GetEvent<TEvent>().Unsubscribe(OnChangeCallBack);
             foreach (var item in _Dictionary)
                 item.Value.PropertyChanged -= t_PropertyChanged;
             _Dictionary.Clear();
