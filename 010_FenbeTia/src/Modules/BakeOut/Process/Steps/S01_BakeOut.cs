@@ -39,7 +39,16 @@ namespace FenbeTia.Modules.BakeOut.Process.Steps
         {
             // Idle setpoints are applied before the move, so the heaters are back at idle even if
             // the move to F1 throws.
-            SetIdleTemperatures();
+            bool idleFailed = false;
+            try
+            {
+                SetIdleTemperatures();
+            }
+            catch (Exception ex)
+            {
+                SetError(ex.Message, true);
+                idleFailed = true;
+            }
 
             SetStatus("Moving to F1 position.");
             
@@ -53,7 +62,7 @@ namespace FenbeTia.Modules.BakeOut.Process.Steps
                 return false;
             }
 
-            return true;
+            return !idleFailed;
         }
 
         protected override bool Start()
