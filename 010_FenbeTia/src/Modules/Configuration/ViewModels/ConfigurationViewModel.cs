@@ -50,8 +50,8 @@ namespace FenbeTia.Modules.Configuration.ViewModels
 
         internal ConfigurationViewModel(Prism.Events.EventAggregator eventAggregator = null) : base()
         {
-            // Model is set before Initialize creates the publisher, so this first assignment
-            // starts no publishing.
+            // Model is set before Initialize creates the publisher, which then starts publishing
+            // this first model.
             Model = new ConfigurationModel();
 
             // At design time the constructor stops here, leaving the publisher and tray maps null.
@@ -145,12 +145,13 @@ namespace FenbeTia.Modules.Configuration.ViewModels
         #region Methods
 
         /// <summary>
-        /// Publishing of a model starts only when Model is assigned after this has run.
+        /// Starts publishing the current model; later Model assignments move the publisher.
         /// </summary>
         private void Initialize(Prism.Events.EventAggregator eventAggregator = null)
         {
             _Publisher = new ConfigurationPub(eventAggregator);
             _Publisher.PropertyChanged += Publisher_PropertyChanged;
+            _Publisher.StartPublishing(_Model);
             
 
             // Extension, export format and folder used by the base class's file handling.
