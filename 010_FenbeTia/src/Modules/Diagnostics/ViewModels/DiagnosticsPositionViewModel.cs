@@ -77,12 +77,13 @@ namespace FenbeTia.Modules.Diagnostics.ViewModels
             SubscribeToEvents();
             var positions = new Positions();
             PositionsCollection = positions;
-            // The collection is emptied and then given only the two trays from configuration;
-            // fixed and oven positions are set only when a later IsFixed or OvenType change
-            // arrives.
+            // The collection is emptied and then given the two trays from configuration;
+            // fixed and oven positions are applied from the current settings and again when a
+            // later IsFixed or OvenType change arrives.
             PositionsCollection.Clear();
             PositionsCollection.SetTrayA(_ConfigSub.TrayA);
             PositionsCollection.SetTrayB(_ConfigSub.TrayB);
+            ConfigSub_PropertyChanged(this, new PropertyChangedEventArgs("OvenType"));
             // Created after the collection is filled, so the view starts with the tray positions
             // already present.
             _PositionsCollectionView = CollectionViewSource.GetDefaultView(PositionsCollection);
