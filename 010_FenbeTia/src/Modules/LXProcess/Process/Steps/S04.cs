@@ -27,6 +27,11 @@ namespace FenbeTia.Modules.LXProcess.Process.Steps
                        
                         Robot.LowerGripper("O2");
                     }
+                    else
+                    {
+                        SetError("Unable to open the oven.", true);
+                        return false;
+                    }
                     
                     return base.Start();
                 }
