@@ -179,9 +179,11 @@ namespace FenbeTia.Modules.Methods.ViewModels
             // When the load dialog returns true, the method kind is recomputed from the extension
             // just chosen before the matching child loads the file.
             if (CallLoadDialog())
+            {
                 GetCurrentSelectedMethodFromFileExt();
 
-            MethodViewModel.LoadFromPath(SelectedFileName);
+                MethodViewModel.LoadFromPath(SelectedFileName);
+            }
         }
 
         private void Model_PropertyChanged(object sender, PropertyChangedEventArgs e)
