@@ -1,6 +1,7 @@
 /*
  * A grid column that shows each row's 1-based position in the grid's item list instead of a bound
- * value, and refreshes its cells when items are removed so the numbers stay consecutive.
+ * value, and refreshes its cells when items are added, removed, moved or reset so the numbers stay
+ * consecutive.
  */
 using System.Collections.Specialized;
 using System.ComponentModel;
@@ -42,9 +43,10 @@ namespace FenbeTia.Modules.Sequence.Models
         DataItemCollection collection = DataControl.Items;
         collection.CollectionChanged += (s, e) =>
         {
-          // Only removals trigger Refresh, and the handler is attached once DataControl is
-          // assigned.
-          if (e.Action == NotifyCollectionChangedAction.Remove)
+          // Any change that can shift positions triggers Refresh, and the handler is attached once
+          // DataControl is assigned.
+          if (e.Action == NotifyCollectionChangedAction.Remove || e.Action == NotifyCollectionChangedAction.Add
+            || e.Action == NotifyCollectionChangedAction.Move || e.Action == NotifyCollectionChangedAction.Reset)
           {
             Refresh();
           }
