@@ -956,7 +956,7 @@ namespace Belrador.IMS.Models
 
 
         #region Non-Protocol Converters
-        public string Convert1(IMSCommands Command, string Value = "", bool UseChecksum = true)
+        public string ConvertToString(IMSCommands Command, string Value = "", bool UseChecksum = true)
         {
             int lrc;
             string _returnString = "";
