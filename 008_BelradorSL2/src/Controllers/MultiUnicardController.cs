@@ -28,7 +28,6 @@ namespace Belrador.SL2.Controllers
         private bool _Disposed;
         private Timer _Tmr;
         private AutoResetEvent _AutoEvent;
-        private bool _Working;
         private readonly object _WorkLock = new object();
 
         #endregion - Fields -
@@ -372,12 +371,10 @@ namespace Belrador.SL2.Controllers
             {
                 try
                 {
-                    _Working = true;
                     Communicate();
                 }
                 finally
                 {
-                    _Working = false;
                     Monitor.Exit(_WorkLock);
                 }
             }

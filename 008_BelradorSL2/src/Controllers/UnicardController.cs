@@ -57,7 +57,6 @@ namespace Belrador.SL2.Controllers
         private Dictionary<string, ITemperatureZone<double>> _TemperatureZones;
         private Timer _Tmr;
         private Unicard _Unicard;
-        private bool _Working;
         private readonly object _WorkLock = new object();
 
         #endregion Fields
@@ -441,12 +440,10 @@ namespace Belrador.SL2.Controllers
             if (!Monitor.TryEnter(_WorkLock)) return;
             try
             {
-                _Working = true;
                 Communicate();
             }
             finally
             {
-                _Working = false;
                 Monitor.Exit(_WorkLock);
             }
         }

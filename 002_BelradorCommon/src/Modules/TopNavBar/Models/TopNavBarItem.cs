@@ -113,18 +113,10 @@ namespace Belrador.Common.Modules.TopNavBar.Models
 
         public static TopNavBarItem CreateStandardButton(TopNavBarItemParameters parameters)
         {
-            return new TopNavBarItem(new TopNavBarItemParameters()
-            {
-                Button = parameters.Button,
-                Index = parameters.Index,
-                IsSelectedName = parameters.IsSelectedName,
-                ButtonCheckedImage = GetStandardButtonImageSource(parameters.Button, true),
-                ButtonUncheckedImage = GetStandardButtonImageSource(parameters.Button, false),
-                IsFirstButton = parameters.IsFirstButton,
-                IsLastButton = parameters.IsLastButton,
-                IsSelectedByDefault = parameters.IsSelectedByDefault,
-                Header = parameters.Header
-            });
+            parameters.ButtonCheckedImage = GetStandardButtonImageSource(parameters.Button, true);
+            parameters.ButtonUncheckedImage = GetStandardButtonImageSource(parameters.Button, false);
+
+            return new TopNavBarItem(parameters);
         }
 
         public static TopNavBarItem CreateStandardButton(TopNavButtonMap buttonMap)

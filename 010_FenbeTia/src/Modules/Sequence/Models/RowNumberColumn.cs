@@ -43,10 +43,9 @@ namespace FenbeTia.Modules.Sequence.Models
         DataItemCollection collection = DataControl.Items;
         collection.CollectionChanged += (s, e) =>
         {
-          // Any change that can shift positions triggers Refresh, and the handler is attached once
-          // DataControl is assigned.
-          if (e.Action == NotifyCollectionChangedAction.Remove || e.Action == NotifyCollectionChangedAction.Add
-            || e.Action == NotifyCollectionChangedAction.Move || e.Action == NotifyCollectionChangedAction.Reset)
+          // Every change but a replace, which shifts no position, triggers Refresh; the handler is
+          // attached once DataControl is assigned.
+          if (e.Action != NotifyCollectionChangedAction.Replace)
           {
             Refresh();
           }
