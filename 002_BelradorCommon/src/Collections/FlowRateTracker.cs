@@ -24,7 +24,7 @@ namespace Belrador.Common.Collections
       {
          get
          {
-            return _FlowRates.Average();
+            return _FlowRates.DefaultIfEmpty().Average();
          }
       }
       #endregion

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Belrador.Common.Collections;
 using Belrador.Common.Modules.FlowControl;
 using Belrador.Common.Modules.FlowControl.Events;
 using Prism.Events;
@@ -16,6 +17,12 @@ namespace Belrador.Tests.Common
             foreach (var pressure in new[] { 10, 10, 10, 10, 10 + riseOverFiveSamples })
                 controller.TakeReservoirPressureSamples(pressure);
             return controller;
+        }
+
+        [Fact]
+        public void AFlowRateTrackerReadsZeroBeforeAnySample()
+        {
+            Assert.Equal(0, new FlowRateTracker(5, 147).FlowRate);
         }
 
         [Fact]

@@ -24,6 +24,7 @@ namespace Belrador.Tests.MVVM
                 AddCompatibleVersion(compatibleVersion);
                 EnableFileVersionCompatiblityChecking();
             }
+            public void UseExtension(string extension) { DefaultExtension = extension; }
         }
 
         private class CountFileViewModel : BelradorFileViewModelBase<CountModel>
@@ -82,6 +83,21 @@ namespace Belrador.Tests.MVVM
             var loader = new CountFileViewModel();
             Assert.True(loader.LoadFromPath(saver.FileName));
             Assert.Equal(7, loader.Current.Count);
+        }
+
+        [Fact]
+        public void AFileInAFolderNamedLikeItsExtensionIsSavedUnderTheChosenName()
+        {
+            var path = Path.Combine(Directory.CreateDirectory(Path.Combine(_Folder, "data.cnt")).FullName, "counts.cnt");
+            var viewModel = new CountViewModel("1");
+            viewModel.SelectedExportFormat = "Counts";
+            viewModel.UseExtension("cnt");
+            var fileViewModel = new CountFileViewModel();
+
+            Assert.True(viewModel.SaveToPath(path));
+            Assert.Equal(path, viewModel.FileName);
+            Assert.True(fileViewModel.SaveToPath(path));
+            Assert.Equal(path, fileViewModel.FileName);
         }
 
         [Fact]

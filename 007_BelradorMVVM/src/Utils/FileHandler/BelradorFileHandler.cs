@@ -521,10 +521,11 @@ namespace Belrador.MVVM.Utils.FileHandler
 
             var foundDuplicates = false;
             var desiredExtension = "";
+            var name = Path.GetFileName(fileName);
 
             foreach (var key in _Extensions.Keys)
             {
-                if (fileName.Contains(key))
+                if (name.Contains("." + key))
                 {
                     foundDuplicates = true;
                     desiredExtension = key;
@@ -539,7 +540,7 @@ namespace Belrador.MVVM.Utils.FileHandler
                 desiredExtension = DefaultExtension;
 
             string desired = "." + desiredExtension;
-            var removedInitial = fileName.Replace(desired, "");
+            var removedInitial = fileName.Substring(0, fileName.Length - name.Length) + name.Replace(desired, "");
             return removedInitial + desired;
         }
         #endregion

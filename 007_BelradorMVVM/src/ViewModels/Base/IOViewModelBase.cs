@@ -279,9 +279,10 @@ namespace Belrador.MVVM.ViewModels.Base
 
             bool hasFileExtension = false;
             string fileNameExtension = "";
+            var name = Path.GetFileName(fileName);
             foreach(var fileExtension in Extensions.Keys)
             {
-                if(fileName.Contains(fileExtension))
+                if(name.Contains("." + fileExtension))
                 {
                     hasFileExtension = true;
                     fileNameExtension = fileExtension;
@@ -291,7 +292,7 @@ namespace Belrador.MVVM.ViewModels.Base
             if (!hasFileExtension) return fileName;
             if (string.IsNullOrWhiteSpace(fileNameExtension)) fileNameExtension = DefaultExtension;
             var subscribeExtension = "." + fileNameExtension;
-            var fileNameWithoutExtension = fileName.Replace(subscribeExtension, "");
+            var fileNameWithoutExtension = fileName.Substring(0, fileName.Length - name.Length) + name.Replace(subscribeExtension, "");
             return fileNameWithoutExtension + subscribeExtension;
         }
 
@@ -632,7 +633,7 @@ namespace Belrador.MVVM.ViewModels.Base
             set
             {
                 if(SetProperty(ref _DefaultSelectedExportFormat, value, "DefaultSelectedExportFormat"))
-                    if (!_Extensions.ContainsKey(DefaultExtension) && !string.IsNullOrEmpty(value))
+                    if (!string.IsNullOrEmpty(DefaultExtension) && !_Extensions.ContainsKey(DefaultExtension) && !string.IsNullOrEmpty(value))
                         _Extensions.Add(DefaultExtension, value);
             }
         }

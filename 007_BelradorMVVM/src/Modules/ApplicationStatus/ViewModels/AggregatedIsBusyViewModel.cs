@@ -75,6 +75,7 @@ namespace Belrador.MVVM.Modules.ApplicationStatus.ViewModels
                                                                       true,
                                                                       processGroup, 
                                                                       useProcessGroup)));
+            _IsBusyViewModels.ForEach(q => q.PropertyChanged += (sender, e) => OnPropertyChanged("IsBusy"));
         }
 
         

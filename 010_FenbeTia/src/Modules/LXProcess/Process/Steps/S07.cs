@@ -25,7 +25,7 @@ namespace FenbeTia.Modules.LXProcess.Process.Steps
                     {
                         if (Elapsed.TotalMinutes < 0.1)
                         {
-                            Valves.IntStd = true;
+                            if (Method.IsIntStdEnabled) Valves.IntStd = true;
                             Valves.Sample = true;
                         }
                         else
